@@ -1,0 +1,22 @@
+namespace Adapters
+{
+    /// <summary>
+    /// Exception that carries a numeric value and a label alongside its message.
+    /// </summary>
+    public class ValueItem : MailException
+    {
+        public ValueItem(string message) : base(message) { }
+
+        public int Number { get; set; }
+
+        public string Label { get; set; }
+    }
+
+    /// <summary>
+    /// Exception that adds nothing beyond the message passed to its base.
+    /// </summary>
+    class MessageItem : MailException
+    {
+        public MessageItem(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Adapters
+{
+	/// <summary>
+	/// Send is 0, so a default-initialized ConfirmationType reads as Send.
+	/// </summary>
+	public enum ConfirmationType
+	{
+		Send = 0,
+		SaveDraft = 1
+	}
+}

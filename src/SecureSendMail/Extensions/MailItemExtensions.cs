@@ -1,0 +1,41 @@
+using Adapters;
+using Autofac;
+using g = App.Strings.StringTable;
+using Microsoft.Office.Interop.Outlook;
+using SecureSendMail.Utils.Interfaces;
+using System;
+
+namespace SecureSendMail.Extensions
+{
+    public static class MailItemExtensions
+    {
+        /// <summary>
+        /// Stores the send type as a custom property on the mail and then saves it. Any failure,
+        /// including a null mail item, is swallowed, so callers cannot tell whether the save
+        /// happened.
+        /// </summary>
+        public static void CustomSave(this MailItem mailItem, SendType sendType, bool isInitialSave = false)
+        {
+            try
+            {
+                var _mailItemUtils = global::ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
+
+                _mailItemUtils.SetCustomProperty(mailItem, g.CachedString0(), sendType);
+
+                // The send account address is recorded only on the initial save, so later saves
+                // keep the account the mail was first saved with.
+                if (isInitialSave && mailItem != null && mailItem.SendUsingAccount != null && mailItem.SendUsingAccount.SmtpAddress != null)
+                {
+                    _mailItemUtils.SetCustomProperty(mailItem, g.CachedString1(), mailItem.SendUsingAccount.SmtpAddress);
+                }
+
+                // The save comes after the properties are set so they are written together with
+                // the mail.
+                mailItem.Save();
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using Adapters;
+using SecureSendMail.Forms.Form.Interfaces;
+
+namespace SecureSendMail.Forms.Form
+{
+    /// <summary>
+    /// Adapter for the large message box form; Initialize must run before ShowDialog, and each
+    /// Initialize builds a new form.
+    /// </summary>
+    public class FormMessageBoxLargeDialog : IFormMessageBoxLargeDialog
+    {
+        private FormMessageBoxLarge Details;
+
+        public void Initialize(string text, MessageBoxKind type, bool displayCancel = true)
+        {
+            Details = new FormMessageBoxLarge(text, type, displayCancel);
+        }
+
+        public DialogResult ShowDialog()
+        {
+            if (Details == null)
+            {
+                // Thrown when ShowDialog runs before Initialize has created the form.
+                throw new ArgumentNullException("Initialize is not called.");
+            }
+            return Details.ShowDialog();
+        }
+    }
+}
