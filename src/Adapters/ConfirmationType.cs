@@ -6,6 +6,10 @@ namespace Adapters
 	public enum ConfirmationType
 	{
 		Send = 0,
-		SaveDraft = 1
+		SaveDraft = 1,
+		Unsafe = 2,
+		Safe = Send,
+		WITH_ACKNOWLEDGEMENT = Safe,
+		DEFAULT = Unsafe
 	}
 }

@@ -7,6 +7,8 @@ namespace Adapters
 	{
 		Default = 0,
 		Compact = 1,
-		Expanded = 2
+		Expanded = 2,
+		ExistingDraft = 3,
+		None = Default
 	}
 }

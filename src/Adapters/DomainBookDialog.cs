@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Strings;
-using ZorgMailControls;
+using GaldeLixControls;
 
 namespace Adapters
 {

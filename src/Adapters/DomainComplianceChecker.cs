@@ -9,7 +9,7 @@ namespace Adapters
     using System.Web.Script.Serialization;
     using App.Strings;
     using SecureSendMail.Helpers.Interfaces;
-    using SecureSendMail.Models.NtaCompliancy;
+    using SecureSendMail.Dto;
 
     /// <summary>
     /// Defines the <see cref="DomainComplianceChecker" />.

@@ -68,11 +68,8 @@ namespace Adapters
 
         private void RemoveMailFromDraft(DeletedMailDto deletedMailDto, List<DeletedMailDto> deletedMailDtos)
         {
-            // Each call starts or attaches to Outlook through its COM class, instead of reusing an
-            // application object held by this class.
-            var outlook =
-                (Application)Activator.CreateInstance(
-                    Type.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+            // Each call uses the application object the add-in holds.
+            var outlook = SecureSendMail.ThisAddIn.App;
             var outlookNameSpace = outlook.GetNamespace("MAPI");
             try
             {
@@ -122,7 +119,7 @@ namespace Adapters
             {
                 // The prompt only shows for an unsent item that has been saved before, since an
                 // unsaved item has an empty EntryID, and that is not already marked for removal.
-                if ((mailStatus != MailStatusEnum.None && mailItem.Sent == false &&
+                if ((mailStatus != DisplayMode.None && mailItem.Sent == false &&
                     string.IsNullOrEmpty(mailItem.EntryID) == false && PendingDrafts.FirstOrDefault(x => x.EntryID.Equals(mailItem.EntryID)) == null))
                 {
                     var saveDraftConfirmationMessage = new SaveDraftConfirmationMessage();
@@ -155,7 +152,7 @@ namespace Adapters
                        // Only when the draft is kept is it stored with the ExistingDraft status. A
                        // draft marked for removal is still saved, so that RemoveDrafts can find it
                        // by EntryID.
-                       mailItem.CustomSave(MailStatusEnum.ExistingDraft, false);
+                       mailItem.CustomSave(DisplayMode.ExistingDraft, false);
                     }
                     else
                     {
@@ -174,21 +171,21 @@ namespace Adapters
         }
 
         /// <summary>
-        /// A missing property, or a value that doesn't parse as MailStatusEnum, counts as
+        /// A missing property, or a value that doesn't parse as DisplayMode, counts as
         /// ExistingDraft, so such items still get the prompt.
         /// </summary>
-        private MailStatusEnum GetMailStatus(MailItem mailItem)
+        private DisplayMode GetMailStatus(MailItem mailItem)
         {
             object proptest = _mailItemUtils.GetCustomProperty(mailItem, StringTable.CachedString0());
             if (proptest != null)
             {
-                if (Enum.TryParse(proptest.ToString(), out MailStatusEnum outValue))
+                if (Enum.TryParse(proptest.ToString(), out DisplayMode outValue))
                 {
                     return outValue;
                 }
             }
 
-            return MailStatusEnum.ExistingDraft;
+            return DisplayMode.ExistingDraft;
         }
 
         private void RemoveMailFromDeletedItems(DeletedMailDto deletedMailDto)
@@ -245,9 +242,7 @@ namespace Adapters
 
         private Account GetCurrentDeliveryStore(DeletedMailDto deletedMailDto)
         {
-            var outlook =
-                (Application)Activator.CreateInstance(
-                    Type.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+            var outlook = SecureSendMail.ThisAddIn.App;
             // Returns null when no account's SMTP address equals the sender address exactly, which
             // is a case-sensitive comparison. In that case nothing is removed from Deleted Items.
             return outlook.Session.Accounts.Cast<Account>().FirstOrDefault(x => x.SmtpAddress.Equals(deletedMailDto.SenderEmailAddress));

@@ -23,7 +23,7 @@ namespace Adapters
         {
             PhoneRequirement whichProces = RegistryKeyUtils.AddinType;
             string book = GetDomainBookType();
-            string connectorVersion = AddInGlobals.GetAddIn().Applicatieserver.Version;
+            string connectorVersion = AddInGlobals.GetAddIn().Application.Version;
 
             // The format string has six placeholders but receives seven arguments, so
             // connectorVersion is never printed. The string in placeholder {5} is shown in its

@@ -83,6 +83,13 @@ namespace Adapters
             this.draftUtils = draftUtils;
             // Item is null when the inspector is showing something other than a mail item.
             this.Item = (inspector.CurrentItem as MailItem);
+            ((InspectorEvents_10_Event)inspector).Activate += AddToActivatedWindows;
+            ((InspectorEvents_10_Event)inspector).Deactivate += RemoveFromActivatedWindows;
+            ((InspectorEvents_10_Event)inspector).Close += OnDraftRemoveHandler;
+            if (this.Item != null)
+            {
+                ((ItemEvents_10_Event)this.Item).Close += OnBeforeFileSaveHandler;
+            }
         }
 
         /// <summary>
@@ -177,7 +184,7 @@ namespace Adapters
 
             DiagnosticsLogger.LogInfo("\tSave email");
             // The item is saved before classification so the service works on a stored item.
-            this.Item.CustomSave(Constants.DraftMode.One, true);
+            this.Item.CustomSave(DisplayMode.Compact, true);
             DiagnosticsLogger.LogSettings();
 
             this.securitybydefaultService.ItemSendHandler(this.Item, out secured, false);
@@ -190,7 +197,7 @@ namespace Adapters
             {
                 // When the mail is classified, the send stays cancelled and the item is only
                 // saved.
-                this.Item.CustomSave(Constants.DraftMode.One, false);
+                this.Item.CustomSave(DisplayMode.Compact, false);
                 return;
             }
             else
@@ -216,7 +223,7 @@ namespace Adapters
 
                     // try secure process if there is option to process email as such
                     this.secureSendService.SecureSendEmailProcess(this.Item, sendStatus);
-                    this.Item.CustomSave(Constants.DraftMode.One, false);
+                    this.Item.CustomSave(DisplayMode.Compact, false);
                 }
             }
 

@@ -58,6 +58,10 @@ namespace Adapters
             this.securitybydefaultService = securityService;
             this.MailItemUtils = MailItemUtils;
             this.draftUtils = draftUtils;
+            this.explorer = ThisAddIn.App.ActiveExplorer();
+            AddToActivatedWindows();
+            ((ExplorerEvents_10_Event)this.explorer).InlineResponseClose += RemoveFromActivatedWindows;
+            ((ItemEvents_10_Event)this.Item).Send += ProcessEmail;
         }
 
         /// <summary>

@@ -13,6 +13,8 @@ using System.Text.RegularExpressions;
 
 namespace Adapters
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     public class MailItemUtils : IMailItemUtils
     {
         private readonly IAccountValidator _burdenValidator;
@@ -386,7 +388,7 @@ namespace Adapters
                 {
                     // The list shown holds the Bcc addresses whose domain is not among the valid
                     // domains, although the variable name says in-domain.
-                    var inDomainRecipientList = new List<string>(bccRecipients.Where(a => !DomainsValidator.ValidDomains().Contains(GetDomainFromAddress(a))));
+                    var inDomainRecipientList = new List<string>(bccRecipients.Where(a => !DomainsValidator.ValidDomains.Contains(GetDomainFromAddress(a))));
 
                     _bccMixedSituationDialog.Initialize(inDomainRecipientList);
                     _bccMixedSituationDialog.ShowDialog();
@@ -461,7 +463,7 @@ namespace Adapters
 
         private bool IsDomainInCommunity(string address)
         {
-            return DomainsValidator.ValidDomains().Contains(GetDomainFromAddress(address));
+            return DomainsValidator.ValidDomains.Contains(GetDomainFromAddress(address));
         }
     }
 }

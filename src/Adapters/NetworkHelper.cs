@@ -7,6 +7,8 @@ using SecureSendMail.Properties;
 
 namespace Adapters
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     public static class NetworkHelper
     {
         private static bool CheckInternetConnectivity()

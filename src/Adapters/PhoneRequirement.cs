@@ -8,6 +8,18 @@ namespace Adapters
 		DefaultType = 1,
 		AlternateType = 2,
 		PremiumViewer06 = 3,
-		TertiaryType = 4
+		TertiaryType = 4,
+		Standard = DefaultType,
+		Manual = DefaultType,
+		Light = AlternateType,
+		Viewer = AlternateType,
+		SecondaryType = PremiumViewer06,
+		Extended = PremiumViewer06,
+		Load = PremiumViewer06,
+		None = PremiumViewer06,
+		NO = PremiumViewer06,
+		Basic = TertiaryType,
+		OneRecipient = TertiaryType,
+		YES = TertiaryType
 	}
 }

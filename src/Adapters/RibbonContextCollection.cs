@@ -12,6 +12,11 @@ namespace Adapters
     [global::System.Reflection.DefaultMemberAttribute("Item")]
     internal sealed class RibbonContextCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
     {
+        internal RibbonContextCollection(global::Microsoft.Office.Tools.Ribbon.RibbonFactory factory) :
+                base(factory)
+        {
+        }
+
         [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
         internal RibbonContextCollection GetRibbonContext(Microsoft.Office.Interop.Outlook.Inspector inspector)
         {

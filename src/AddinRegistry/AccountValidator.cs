@@ -13,6 +13,8 @@ using SecureSendMail.Validators.Interfaces;
 
 namespace AddinRegistry
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     public class AccountValidator : IAccountValidator
     {
         private readonly IMessageBoxUtils _messageBoxUtils;

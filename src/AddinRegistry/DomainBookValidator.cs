@@ -8,6 +8,8 @@ using System.Linq;
 
 namespace AddinRegistry
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     /// <summary>
     /// Keeps the requested domains that appear in a downloaded domain book file.
     /// </summary>

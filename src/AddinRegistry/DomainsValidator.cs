@@ -8,6 +8,8 @@ using System.Collections.Generic;
 
 namespace AddinRegistry
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     public class DomainsValidator : IDomainsValidator
     {
         private readonly IInstallerHelper _installerHelper;

@@ -18,6 +18,8 @@ using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace AddinRegistry
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     /// <summary>
     /// Pre-send recipient checks; each check signals refusal by throwing ValidationException or
     /// MailException, so callers treat any exception as "do not send".
@@ -100,7 +102,7 @@ namespace AddinRegistry
         /// </summary>
         public void ValidateRecipientList(MailItem mailItem)
         {
-            var loginDomains = DomainsValidator.ValidDomains();
+            var loginDomains = DomainsValidator.ValidDomains;
             var invalidRecipientSet = new List<string>();
 
             var hasRecipients = false;
@@ -224,7 +226,7 @@ namespace AddinRegistry
         /// </summary>
         public bool RecipientsAreSecure(Recipients recipients)
         {
-            var secureDomains = DomainsValidator.ValidDomains();
+            var secureDomains = DomainsValidator.ValidDomains;
 
             foreach (Recipient recipient in recipients)
             {
@@ -274,7 +276,7 @@ namespace AddinRegistry
         /// </summary>
         public bool ValidateSingleRecipient(Recipient recipient)
         {
-            var secureDomains = DomainsValidator.ValidDomains();
+            var secureDomains = DomainsValidator.ValidDomains;
 
             // determine address
             var result = recipient.Address;

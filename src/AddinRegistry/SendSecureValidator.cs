@@ -7,6 +7,8 @@ using App.Strings;
 
 namespace AddinRegistry
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     /// <summary>
     /// Runs the checks for a secure send in a fixed order; each failing check throws, so nothing
     /// after it runs.

@@ -235,7 +235,7 @@ namespace SecureSendMail
             try
             {
                 int pressedInt = pressed ? 1 : 0;
-                RegistryKey key = registryKeyUtils.GetGaldeLixRegKeySettings(true);
+                RegistryKey key = registryKeyUtils.GetZorgMailRegKeySettings(true);
                 key.SetValue(StringTable.CachedString378(), pressedInt);
                 key.Close();
             }
@@ -254,7 +254,7 @@ namespace SecureSendMail
             try
             {
                 int pressedInt = pressed ? 1 : 0;
-                RegistryKey key = registryKeyUtils.GetGaldeLixRegKeySettings(true);
+                RegistryKey key = registryKeyUtils.GetZorgMailRegKeySettings(true);
                 key.SetValue(StringTable.CachedString379(), pressedInt);
                 key.Close();
                 if (pressedInt == 1)

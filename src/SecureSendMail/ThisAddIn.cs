@@ -15,6 +15,7 @@ using SecureSendMail.Forms.Domain;
 using SecureSendMail.Forms.Recipient.Interfaces;
 using SecureSendMail.Forms.Confimation.Interfaces;
 using SecureSendMail.Forms.Confimation;
+using SecureSendMail.Validators;
 using SecureSendMail.Forms.AutoUpdate.Interfaces;
 using SecureSendMail.Forms.AutoUpdate;
 using SecureSendMail.Forms.ConfirmationMessage;
@@ -37,6 +38,8 @@ using System.Runtime.InteropServices;
 
 namespace SecureSendMail
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     [Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]
     [global::System.Security.Permissions.PermissionSet(global::System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.Outlook.OutlookAddInBase
@@ -48,6 +51,20 @@ namespace SecureSendMail
         /// </summary>
         public static List<Object> ActivatedWindows { get; private set; }
         public static IContainer MainContainer { get; set; }
+
+        /// <summary>
+        /// The host application, for the classes that reach Outlook without the add-in instance.
+        /// </summary>
+        public static Outlook.Application App { get; private set; }
+
+        /// <summary>
+        /// One handler per open mail window; taskPaneViewsMutex guards the list.
+        /// </summary>
+        private static List<InspectorMailHandler> taskPaneViews;
+        private static Semaphore taskPaneViewsMutex;
+        private static InspectorMailHandler _taskPane;
+        private Outlook.Explorer _currentWindow;
+        private Outlook.MailItem _currentMail;
 
         /// <summary>
         /// Builds the root container that every service and dialog is resolved from. Each type is
@@ -265,6 +282,64 @@ namespace SecureSendMail
         {
             GC.Collect();
             GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>
+        /// Logging comes first, so the registry check is logged; the language needs the registry
+        /// values, and the update check runs once both are in place.
+        /// </summary>
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            App = this.Application;
+            ActivatedWindows = new List<Object>();
+            taskPaneViews = new List<InspectorMailHandler>();
+            DiagnosticsLogger.Initialize();
+            IRegistryKeyUtils registryKeyUtils = MainContainer.Resolve<IRegistryKeyUtils>();
+            registryKeyUtils.InitializeAddinValues();
+            SetLanguage();
+            if (registryKeyUtils.ShouldPerformAutoUpdate())
+            {
+                MainContainer.Resolve<IUpdater>().CheckForUpdates(MainContainer.Resolve<IAssemblyUtils>().GetVersion());
+            }
+
+            this.Application.Inspectors.NewInspector += Inspectors_NewInspector;
+            _currentWindow = this.Application.ActiveExplorer();
+            if (_currentWindow != null)
+            {
+                ((Outlook.ExplorerEvents_10_Event)_currentWindow).InlineResponse += Explorer_InlineResponse;
+            }
+        }
+
+        /// <summary>
+        /// Each new mail window gets a handler that decides its sends and is dropped on close.
+        /// </summary>
+        private void Inspectors_NewInspector(Outlook.Inspector inspector)
+        {
+            _currentMail = inspector.CurrentItem as Outlook.MailItem;
+            if (_currentMail == null)
+            {
+                return;
+            }
+
+            _taskPane = new InspectorMailHandler(this.Application, inspector, MainContainer.Resolve<ISecureEmailSenderService>(),
+                MainContainer.Resolve<ISecurityByDefaultService>(), MainContainer.Resolve<IMailItemUtils>(), MainContainer.Resolve<IDraftUtils>());
+            _taskPane.AddClosedHandler(DisposeTaskPane);
+            taskPaneViews.Add(_taskPane);
+            InspectorMailHandler handler = _taskPane;
+            ((Outlook.ItemEvents_10_Event)_currentMail).Send += (ref bool cancel) => cancel = handler.ShouldCancelSend();
+            ((Outlook.InspectorEvents_10_Event)inspector).Close += handler.OnClose;
+        }
+
+        /// <summary>
+        /// A reply written in the reading pane is sent through its own MailItemSender.
+        /// </summary>
+        private void Explorer_InlineResponse(object item)
+        {
+            if (item is Outlook.MailItem mailItem)
+            {
+                new MailItemSender(mailItem, MainContainer.Resolve<ISecureEmailSenderService>(), MainContainer.Resolve<ISecurityByDefaultService>(),
+                    MainContainer.Resolve<IMailItemUtils>(), MainContainer.Resolve<IDraftUtils>());
+            }
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace SecureSendMail.Dto
 
         private void SetSender(MailItem mailItem)
         {
-            var _mailItemUtils = global::ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
+            var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
             var sendAccount = _mailItemUtils.GetCustomProperty(mailItem, "SendUsingAccountSmtpAddress");
             // Prefers the send account stored as a custom property on the mail, and falls back to
             // the item's current send account only when that property is missing.

@@ -14,11 +14,11 @@ namespace SecureSendMail.Extensions
         /// including a null mail item, is swallowed, so callers cannot tell whether the save
         /// happened.
         /// </summary>
-        public static void CustomSave(this MailItem mailItem, SendType sendType, bool isInitialSave = false)
+        public static void CustomSave(this MailItem mailItem, DisplayMode sendType, bool isInitialSave = false)
         {
             try
             {
-                var _mailItemUtils = global::ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
+                var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
 
                 _mailItemUtils.SetCustomProperty(mailItem, g.CachedString0(), sendType);
 

@@ -70,5 +70,17 @@ namespace SecureSendMail.Properties {
                 this["ApiUrlNtaCompliancySafeRelayProd"] = value;
             }
         }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool CheckRecipients {
+            get {
+                return ((bool)(this["CheckRecipients"]));
+            }
+            set {
+                this["CheckRecipients"] = value;
+            }
+        }
     }
 }

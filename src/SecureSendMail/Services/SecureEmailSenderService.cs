@@ -113,6 +113,30 @@ namespace SecureSendMail.Services
             return confirmationMessageDialog.IsActionTriggered();
         }
 
+        /// <summary>
+        /// Sends the mail with the state flag set first, so the item's own send handler lets this
+        /// send pass untouched. A failure clears the flag and surfaces as MailException.
+        /// </summary>
+        public void SecureSendEmail(Outlook.MailItem currentMailItem, string mailStateProperty)
+        {
+            string eMailId = null;
+            try
+            {
+                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, true);
+                eMailId = currentMailItem.EntryID;
+
+                DiagnosticsLogger.LogInfo(string.Format(StringTable.CachedString271(), eMailId));
+                currentMailItem.Recipients.ResolveAll();
+                currentMailItem.Send();
+            }
+            catch (Exception ex)
+            {
+                DiagnosticsLogger.LogWarning(string.Format(StringTable.CachedString272(), eMailId));
+                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, false);
+                throw new MailException(StringTable.CachedString274() + ex.GetType() + StringTable.CachedString275() + ex.Message);
+            }
+        }
+
         public void SecureSendEmailProcess(Outlook.MailItem currentMailItem, string mailStateProperty)
         {
             string eMailId = null;

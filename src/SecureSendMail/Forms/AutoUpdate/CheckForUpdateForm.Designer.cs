@@ -4,9 +4,9 @@ namespace SecureSendMail.Forms.AutoUpdate
     {
         private System.ComponentModel.IContainer components = null;
 
-        private global::ZorgMailControls.ZLabel MessageTextLabel;
-        private global::ZorgMailControls.ZButton CancelButton;
-        private global::ZorgMailControls.ZButton TryAgainButton;
+        private global::GaldeLixControls.ZLabel MessageTextLabel;
+        private global::GaldeLixControls.ZButton CancelButton;
+        private global::GaldeLixControls.ZButton TryAgainButton;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button focus;
 
@@ -23,9 +23,9 @@ namespace SecureSendMail.Forms.AutoUpdate
          
         private void InitializeComponent()
         {
-            this.MessageTextLabel = new global::ZorgMailControls.ZLabel();
-            this.CancelButton = new global::ZorgMailControls.ZButton();
-            this.TryAgainButton = new global::ZorgMailControls.ZButton();
+            this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
+            this.CancelButton = new global::GaldeLixControls.ZButton();
+            this.TryAgainButton = new global::GaldeLixControls.ZButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.focus = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();

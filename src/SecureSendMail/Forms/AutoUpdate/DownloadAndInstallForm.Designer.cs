@@ -7,16 +7,16 @@ namespace SecureSendMail.Forms.AutoUpdate
 		private System.ComponentModel.IContainer components = null;
 
 		private System.Windows.Forms.ProgressBar _fBarProgress;
-		private ZorgMailControls.ZLabel _fLbStatus;
-		private ZorgMailControls.ZButton _fBtnCancel;
+		private GaldeLixControls.ZLabel _fLbStatus;
+		private GaldeLixControls.ZButton _fBtnCancel;
 		private System.Windows.Forms.Panel _panelStatus;
 		private System.Windows.Forms.Button _btnFocusHolder;
 
 		private void InitializeComponent()
 		{
 			this._fBarProgress = new System.Windows.Forms.ProgressBar();
-			this._fLbStatus = new ZorgMailControls.ZLabel();
-			this._fBtnCancel = new ZorgMailControls.ZButton();
+			this._fLbStatus = new GaldeLixControls.ZLabel();
+			this._fBtnCancel = new GaldeLixControls.ZButton();
 			this._panelStatus = new System.Windows.Forms.Panel();
 			this._btnFocusHolder = new System.Windows.Forms.Button();
 			this._panelStatus.SuspendLayout();

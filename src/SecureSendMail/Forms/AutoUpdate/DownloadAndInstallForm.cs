@@ -12,7 +12,7 @@ using Microsoft.Deployment.WindowsInstaller;
 using Microsoft.Deployment.WindowsInstaller.Linq;
 using Microsoft.Deployment.WindowsInstaller.Linq.Entities;
 using SecureSendMail.Utils.Interfaces;
-using ZorgMailControls;
+using GaldeLixControls;
 
 namespace SecureSendMail.Forms.AutoUpdate
 {

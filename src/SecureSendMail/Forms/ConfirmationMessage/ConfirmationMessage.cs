@@ -10,7 +10,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using ZorgMailControls;
+using GaldeLixControls;
 
 namespace SecureSendMail.Forms.ConfirmationMessage
 {
@@ -22,7 +22,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 		private readonly string _registryValue;
 		private bool _actionTriggered;
 
-		private IContainer components = null;
+		private System.ComponentModel.IContainer components = null;
 		private CheckBox _check_showConfirmation;
 		private ZButton _btn_Cancle;
 		private ZButton _btn_OK;

@@ -4,9 +4,9 @@ namespace SecureSendMail.Forms.ConfirmationMessage
     {
         private System.ComponentModel.IContainer components = null;
 
-        private global::ZorgMailControls.ZLabel MessageTextLabel;
-        private global::ZorgMailControls.ZButton TryAgainButton;
-        private global::ZorgMailControls.ZButton CancelButton;               
+        private global::GaldeLixControls.ZLabel MessageTextLabel;
+        private global::GaldeLixControls.ZButton TryAgainButton;
+        private global::GaldeLixControls.ZButton CancelButton;               
         private System.Windows.Forms.PictureBox InfoImage;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button focus;
@@ -23,9 +23,9 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         private void InitializeComponent()
         {
-            this.MessageTextLabel = new global::ZorgMailControls.ZLabel();
-            this.TryAgainButton = new global::ZorgMailControls.ZButton();
-            this.CancelButton = new global::ZorgMailControls.ZButton();
+            this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
+            this.TryAgainButton = new global::GaldeLixControls.ZButton();
+            this.CancelButton = new global::GaldeLixControls.ZButton();
             this.InfoImage = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.focus = new System.Windows.Forms.Button();

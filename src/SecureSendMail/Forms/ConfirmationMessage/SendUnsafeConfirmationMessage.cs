@@ -4,7 +4,7 @@ using SecureSendMail.Properties;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZorgMailControls;
+using GaldeLixControls;
 using FormClosedEventArgs = System.Windows.Forms.FormClosedEventArgs;
 
 namespace SecureSendMail.Forms.ConfirmationMessage

@@ -4,9 +4,9 @@ namespace SecureSendMail.Forms.ConfirmationMessage
     {
         private System.ComponentModel.IContainer components = null;
 
-        private global::ZorgMailControls.ZLabel MessageTextLabel;
-        private global::ZorgMailControls.ZButton SendAnywaysButton;
-        private global::ZorgMailControls.ZButton DontSendButton;
+        private global::GaldeLixControls.ZLabel MessageTextLabel;
+        private global::GaldeLixControls.ZButton SendAnywaysButton;
+        private global::GaldeLixControls.ZButton DontSendButton;
         private System.Windows.Forms.PictureBox WarningImage;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button focus;
@@ -24,9 +24,9 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         private void InitializeComponent()
         {
-            this.MessageTextLabel = new global::ZorgMailControls.ZLabel();
-            this.SendAnywaysButton = new global::ZorgMailControls.ZButton();
-            this.DontSendButton = new global::ZorgMailControls.ZButton();
+            this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
+            this.SendAnywaysButton = new global::GaldeLixControls.ZButton();
+            this.DontSendButton = new global::GaldeLixControls.ZButton();
             this.WarningImage = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.focus = new System.Windows.Forms.Button();

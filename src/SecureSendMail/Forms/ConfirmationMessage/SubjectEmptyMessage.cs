@@ -3,7 +3,7 @@ using App.Strings;
 using SecureSendMail.Properties;
 using System;
 using System.Windows.Forms;
-using ZorgMailControls;
+using GaldeLixControls;
 using FormClosedEventArgs = System.Windows.Forms.FormClosedEventArgs;
 
 namespace SecureSendMail.Forms.ConfirmationMessage

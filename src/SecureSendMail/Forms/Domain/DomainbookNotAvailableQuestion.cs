@@ -2,7 +2,7 @@ using SecureSendMail.Forms;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ZorgMailControls;
+using GaldeLixControls;
 using Adapters;
 using App.Strings;
 using SecureSendMail.Properties;
@@ -16,10 +16,10 @@ namespace SecureSendMail.Forms.Domain
     public class DomainbookNotAvailableQuestion : ZForm
     {
         private System.ComponentModel.IContainer components = null;
-        private ZorgMailControls.ZButton ButtonNo;
-        private ZorgMailControls.ZButton ButtonYes;
-        private ZorgMailControls.ZLabel InformationLabel;
-        private ZorgMailControls.ZLabel SolutionLabel;
+        private GaldeLixControls.ZButton ButtonNo;
+        private GaldeLixControls.ZButton ButtonYes;
+        private GaldeLixControls.ZLabel InformationLabel;
+        private GaldeLixControls.ZLabel SolutionLabel;
         private System.Windows.Forms.PictureBox PictureBoxExclamation;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
@@ -95,10 +95,10 @@ namespace SecureSendMail.Forms.Domain
         /// </summary>
         private void InitializeComponent()
         {
-            this.ButtonNo = new ZorgMailControls.ZButton();
-            this.ButtonYes = new ZorgMailControls.ZButton();
-            this.InformationLabel = new ZorgMailControls.ZLabel();
-            this.SolutionLabel = new ZorgMailControls.ZLabel();
+            this.ButtonNo = new GaldeLixControls.ZButton();
+            this.ButtonYes = new GaldeLixControls.ZButton();
+            this.InformationLabel = new GaldeLixControls.ZLabel();
+            this.SolutionLabel = new GaldeLixControls.ZLabel();
             this.PictureBoxExclamation = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();

@@ -3,18 +3,18 @@ using System.Drawing;
 using System.Windows.Forms;
 using Adapters;
 using App.Strings;
-using ZorgMailControls;
+using GaldeLixControls;
 
 namespace SecureSendMail.Forms.ErrorDialogs
 {
     /// <summary>
     /// Lists the recipients that break the blind-copy rule; only an OK button closes it.
     /// </summary>
-    public class BccMixedSituation : ZorgMailControls.ZForm
+    public class BccMixedSituation : GaldeLixControls.ZForm
     {
         private System.ComponentModel.IContainer components = null;
-        private ZorgMailControls.ZButton ButtonClose;
-        private ZorgMailControls.ZLabel ZlabelInformation;
+        private GaldeLixControls.ZButton ButtonClose;
+        private GaldeLixControls.ZLabel ZlabelInformation;
         private System.Windows.Forms.Panel panelInformation;
         private System.Windows.Forms.Panel panelSolution;
         private System.Windows.Forms.PictureBox PictureBoxExclamation;
@@ -22,7 +22,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
         /// Parked off-screen at tab index 0 so initial focus does not land on the OK button.
         /// </summary>
         private System.Windows.Forms.Button dummyButton;
-        private ZorgMailControls.ZLabel ZlabelSolution;
+        private GaldeLixControls.ZLabel ZlabelSolution;
         private System.Windows.Forms.Panel panelEmails;
         /// <summary>
         /// SelectionMode None makes the addresses read-only display.
@@ -90,11 +90,11 @@ namespace SecureSendMail.Forms.ErrorDialogs
         /// </summary>
         private void InitializeComponent()
         {
-            this.ButtonClose = new ZorgMailControls.ZButton();
-            this.ZlabelInformation = new ZorgMailControls.ZLabel();
+            this.ButtonClose = new GaldeLixControls.ZButton();
+            this.ZlabelInformation = new GaldeLixControls.ZLabel();
             this.panelInformation = new System.Windows.Forms.Panel();
             this.panelSolution = new System.Windows.Forms.Panel();
-            this.ZlabelSolution = new ZorgMailControls.ZLabel();
+            this.ZlabelSolution = new GaldeLixControls.ZLabel();
             this.PictureBoxExclamation = new System.Windows.Forms.PictureBox();
             this.dummyButton = new System.Windows.Forms.Button();
             this.panelEmails = new System.Windows.Forms.Panel();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Adapters;
 using App.Strings;
-using ZorgMailControls;
+using GaldeLixControls;
 
 namespace SecureSendMail.Forms.ErrorDialogs
 {

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 namespace SecureSendMail.Forms.Form
 {
+    using Resources = SecureSendMail.Properties.Resources;
+
     /// <summary>
     /// Shows every prompt of the add-in through three injected dialogs of different sizes; the same
     /// dialog instance is reused, so each call re-initializes it before showing.

@@ -18,13 +18,13 @@ namespace SecureSendMail.Utils.Interfaces
 
 		public KeyValuePair<string, string>[] GetRegistrySettings();
 
-		public RegistryKey GetGaldeLixRegKey();
+		public RegistryKey GetZorgMailRegKey();
 
 		/// <summary>
 		/// A RegistryKey opened read-only throws UnauthorizedAccessException on SetValue, so code
 		/// that writes passes forWrite as true.
 		/// </summary>
-		public RegistryKey GetGaldeLixRegKeySettings(bool forWrite);
+		public RegistryKey GetZorgMailRegKeySettings(bool forWrite);
 
 		public void InitializeAddinValues();
 
