@@ -51,6 +51,9 @@ namespace SecureSendMail.Tests
             Ribbon.GetType().GetMethod(RibbonXml.Root.Attribute("onLoad").Value).Invoke(Ribbon, new object[] { new RibbonUI() });
         }
 
+        /// <summary>A service of the add-in's own container, once the add-in has started.</summary>
+        public static T Resolve<T>() => Autofac.ResolutionExtensions.Resolve<T>(ThisAddIn.MainContainer);
+
         public static string RepositoryRoot =>
             Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
 
