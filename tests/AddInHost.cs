@@ -18,8 +18,8 @@ namespace SecureSendMail.Tests
 {
     /// <summary>
     /// The add-in loaded once for all tests, as the host does it: the add-in's globals can be set
-    /// only once per process. The test command gives the registry a folder of its own; the backend stand-in on
-    /// loopback, and the install key holds the standard add-in type.
+    /// only once per process. Its settings start from none, as after an install, the install key
+    /// holds the standard add-in type, and the backend stand-in runs on loopback.
     /// </summary>
     public static class AddInHost
     {
@@ -32,6 +32,7 @@ namespace SecureSendMail.Tests
 
         static AddInHost()
         {
+            Registry.CurrentUser.DeleteSubKeyTree(string.Format(StringTable.CachedString397(), StringTable.CachedString395()), false);
             SetAddinType(1);
             var port = new Random().Next(20000, 40000);
             Backend = new Backend.BackendServer(Path.Combine(RepositoryRoot, "stubs", "Backend", "data"));

@@ -155,8 +155,9 @@ namespace Adapters
         private static void InitLogFile()
         {
             // PatternString expands any log4net pattern tokens in the path before it is given to
-            // the appender as the file name.
-            string logfilelocation = new log4net.Util.PatternString(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.CachedString152())).Format();
+            // the appender as the file name. The name ends in the log folder, so ".log" is added for
+            // the extension the rolled names keep and the retention cleanup looks for.
+            string logfilelocation = new log4net.Util.PatternString(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.CachedString152() + ".log")).Format();
             var logRepositor = (log4net.Repository.Hierarchy.Hierarchy)LogManager.GetRepository();
             var layout = new PatternLayout("%d [%t] %-5p %m%n");
             layout.ActivateOptions();
