@@ -133,10 +133,7 @@ namespace SecureSendMail.Tests
             var bin = Path.Combine(Path.GetTempPath(), "update-tests-bin");
             var link = Path.Combine(bin, StringTable.CachedString36());
             Directory.CreateDirectory(bin);
-            if (!File.Exists(link))
-            {
-                Process.Start("ln", "-s \"" + Path.Combine(AddInHost.RepositoryRoot, "stubs", "Installer", "installer.sh") + "\" \"" + link + "\"").WaitForExit();
-            }
+            Process.Start("ln", "-sf \"" + Path.Combine(AddInHost.RepositoryRoot, "stubs", "Installer", "installer.sh") + "\" \"" + link + "\"").WaitForExit();
             var log = Path.GetTempFileName();
             var path = Environment.GetEnvironmentVariable("PATH");
             var addinType = RegistryKeyUtils.AddinType;

@@ -235,10 +235,7 @@ namespace OutlookHost
             var bin = Path.Combine(Path.GetTempPath(), "installer-standin-bin");
             Directory.CreateDirectory(bin);
             var link = Path.Combine(bin, StringTable.CachedString36());
-            if (!File.Exists(link))
-            {
-                Process.Start("ln", "-s \"" + Path.Combine(root, "stubs", "Installer", "installer.sh") + "\" \"" + link + "\"").WaitForExit();
-            }
+            Process.Start("ln", "-sf \"" + Path.Combine(root, "stubs", "Installer", "installer.sh") + "\" \"" + link + "\"").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
