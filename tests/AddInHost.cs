@@ -55,6 +55,29 @@ namespace SecureSendMail.Tests
         /// <summary>A service of the add-in's own container, once the add-in has started.</summary>
         public static T Resolve<T>() => Autofac.ResolutionExtensions.Resolve<T>(ThisAddIn.MainContainer);
 
+        /// <summary>The messages the add-in logs while the action runs, whatever the logging setting.</summary>
+        public static List<string> Logged(Action action)
+        {
+            var repository = (log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository();
+            var threshold = repository.Threshold;
+            var configured = repository.Configured;
+            var memory = new log4net.Appender.MemoryAppender();
+            repository.Root.AddAppender(memory);
+            repository.Threshold = log4net.Core.Level.Info;
+            repository.Configured = true;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                repository.Root.RemoveAppender(memory);
+                repository.Threshold = threshold;
+                repository.Configured = configured;
+            }
+            return memory.GetEvents().Select(e => e.RenderedMessage).ToList();
+        }
+
         public static string RepositoryRoot =>
             Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
 

@@ -60,7 +60,7 @@ namespace SecureSendMail.Tests
             List<string> logged;
             using (var dialogs = new Dialogs(Text(answer)))
             {
-                logged = Logged(() =>
+                logged = AddInHost.Logged(() =>
                 {
                     AddInHost.App.SetInlineResponse(reply);
                     reply.Send();
@@ -179,28 +179,5 @@ namespace SecureSendMail.Tests
 
         private static string Text(string resourceName) =>
             Properties.Resources.ResourceManager.GetString(resourceName, Properties.Resources.Culture);
-
-        /// <summary>The messages the add-in logs while the action runs, whatever the logging setting.</summary>
-        private static List<string> Logged(Action action)
-        {
-            var repository = (Hierarchy)LogManager.GetRepository();
-            var threshold = repository.Threshold;
-            var configured = repository.Configured;
-            var memory = new MemoryAppender();
-            repository.Root.AddAppender(memory);
-            repository.Threshold = Level.Info;
-            repository.Configured = true;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                repository.Root.RemoveAppender(memory);
-                repository.Threshold = threshold;
-                repository.Configured = configured;
-            }
-            return memory.GetEvents().Select(e => e.RenderedMessage).ToList();
-        }
     }
 }

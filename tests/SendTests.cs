@@ -52,7 +52,7 @@ namespace SecureSendMail.Tests
             var subject = "Send by default " + choice;
             var mail = AddInHost.Compose(Trusted + ";" + SubDomain, subject);
             string[] shown = null;
-            var logged = Logged(() => shown = Answering(() => mail.Send(), choice, "OkButton"));
+            var logged = AddInHost.Logged(() => shown = Answering(() => mail.Send(), choice, "OkButton"));
 
             Assert.Equal(new[] { "SendConfirmationMessage", confirmation }.Where(d => d != null).ToArray(), shown);
             Assert.Equal(sensitivity, Sent(subject)?.Sensitivity);
@@ -438,29 +438,6 @@ namespace SecureSendMail.Tests
                 action();
                 return dialogs.Shown.Select(s => s.Substring(0, s.IndexOf(':'))).ToArray();
             }
-        }
-
-        /// <summary>The messages the add-in logs while the action runs, whatever the logging setting.</summary>
-        private static List<string> Logged(Action action)
-        {
-            var repository = (Hierarchy)LogManager.GetRepository();
-            var threshold = repository.Threshold;
-            var configured = repository.Configured;
-            var memory = new MemoryAppender();
-            repository.Root.AddAppender(memory);
-            repository.Threshold = Level.Info;
-            repository.Configured = true;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                repository.Root.RemoveAppender(memory);
-                repository.Threshold = threshold;
-                repository.Configured = configured;
-            }
-            return memory.GetEvents().Select(e => e.RenderedMessage).ToList();
         }
     }
 }
