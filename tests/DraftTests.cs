@@ -27,8 +27,8 @@ namespace SecureSendMail.Tests
         public void ClosingASavedDraftAsksToSaveRemoveOrGoBack(string answer, bool staysOpen, bool keptInDrafts)
         {
             var subject = "Draft close " + answer;
+            // No sending account is chosen, as in a mail the user has only saved.
             var mail = AddInHost.Compose(Trusted, subject);
-            mail.SendUsingAccount = AddInHost.App.Session.Accounts[1];
             mail.Save();
             using (var dialogs = new Dialogs(Text(answer)))
             {

@@ -3,12 +3,15 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Text.RegularExpressions;
 using Adapters;
 using App.Strings;
 using log4net;
 using log4net.Appender;
 using log4net.Core;
 using log4net.Layout;
+using SecureSendMail.Utils.Interfaces;
 using Xunit;
 
 namespace SecureSendMail.Tests
@@ -47,6 +50,9 @@ namespace SecureSendMail.Tests
                 AddInHost.CallRibbon("loggingCheckBox", "onAction", false);
                 AddInHost.CallRibbon("loggingCheckBox", "onAction", true);
                 DiagnosticsLogger.LogInfo(marker);
+                // Mono never raises FirstChanceException, so it is raised here as the runtime does.
+                var firstChance = typeof(AppDomain).GetField("FirstChanceException", BindingFlags.NonPublic | BindingFlags.Instance);
+                ((EventHandler<FirstChanceExceptionEventArgs>)firstChance.GetValue(AppDomain.CurrentDomain))(null, new FirstChanceExceptionEventArgs(new InvalidOperationException(marker)));
                 SecureSend("Logging on");
                 var file = LogManager.GetRepository().GetAppenders().OfType<CleaningRollingFileAppender>().Single().File;
                 Assert.Equal(".log", Path.GetExtension(file));
@@ -54,6 +60,8 @@ namespace SecureSendMail.Tests
                 var logged = text.Substring(text.IndexOf(marker));
                 Assert.Contains(StringTable.CachedString369(), logged);
                 Assert.Contains(string.Format(StringTable.CachedString150(), StringTable.CachedString379(), StringTable.CachedString30()), logged);
+                Assert.Contains($"SecureSendMail version {AddInHost.Resolve<IAssemblyUtils>().GetVersion()} ({AddInHost.App.Version})", logged);
+                Assert.Single(Regex.Matches(logged, Regex.Escape("Exception: " + marker + ",")));
 
                 AddInHost.CallRibbon("loggingCheckBox", "onAction", false);
                 SecureSend("Logging off");

@@ -194,6 +194,10 @@ namespace SecureSendMail.Tests
             var item = sent ? Sent(subject) : AddInHost.Folder(Outlook.OlDefaultFolders.olFolderDrafts).Single(m => m.Subject == subject);
             Assert.Equal(sent ? Outlook.OlSensitivity.olConfidential : Outlook.OlSensitivity.olNormal, item.Sensitivity);
             Assert.Equal(sent ? AddInHost.Resolve<IHeaderUtils>().GetHeaderData() : null, Property(item, StringTable.CachedString261()));
+            if (sent)
+            {
+                Assert.EndsWith(": | " + AddInHost.App.Version + " <br>", (string)Property(item, StringTable.CachedString261()));
+            }
         }
 
         /// <summary>Each failure of a secure send shows the message its catch block names, and the mail is kept in Drafts.</summary>
@@ -291,7 +295,7 @@ namespace SecureSendMail.Tests
 
         /// <summary>
         /// Recipient counts: distinct addresses count; none is an error; more than 20 asks (only
-        /// Yes goes on); more than 100 is refused when the limit is enforced.
+        /// Yes goes on), unless it is more than 100 and the limit is enforced: then it is refused.
         /// </summary>
         [Theory]
         [InlineData(0, false, true, null, "mail error")]
@@ -300,7 +304,7 @@ namespace SecureSendMail.Tests
         [InlineData(21, false, true, "YesButton", "passes")]
         [InlineData(21, false, true, "NoButton", "stopped")]
         [InlineData(101, false, true, "OkButton", "stopped")]
-        [InlineData(101, false, false, null, "passes")]
+        [InlineData(101, false, false, "YesButton", "passes")]
         public void RecipientCountsAreCheckedAgainstTheLimits(int count, bool lastIsDuplicate, bool forceMaxLimit, string answer, string outcome)
         {
             var addresses = Enumerable.Range(1, count).Select(i => "count" + (lastIsDuplicate && i == count ? 1 : i) + "@huisarts-centrum.example");

@@ -37,17 +37,13 @@ namespace Adapters
 
             // set static exception handler to log all thrown exceptions
             AppDomain currentDomain = AppDomain.CurrentDomain;
-            // Created only once, so every later call hands the same delegate to the
-            // FirstChanceException event.
+            // Created and subscribed only once, so a second call (as EnableLogging makes) does not
+            // log each exception twice.
             if (firstChanceExceptionEventHandler == null)
             {
                 firstChanceExceptionEventHandler = new EventHandler<FirstChanceExceptionEventArgs>(OnFirstChanceException);
+                currentDomain.FirstChanceException += firstChanceExceptionEventHandler;
             }
-
-            // This subscribes again on every call, so calling Initialize a second time (as
-            // EnableLogging does) attaches the same handler twice and each exception is then
-            // logged twice.
-            currentDomain.FirstChanceException += firstChanceExceptionEventHandler;
 
             // this is after initializing the logging settings, to ensure that also this is write to log
             IRegistryKeyUtils registryKeyUtils = ThisAddIn.MainContainer.Resolve<IRegistryKeyUtils>();
@@ -81,8 +77,8 @@ namespace Adapters
             // The threshold has to be raised before Initialize, because DisableLogging left it at
             // Off and InitLogFile does not change the repository threshold.
             LoggingInstance.Logger.Repository.Threshold = log4net.Core.Level.Info;
-            // Initialize builds a new file appender and attaches the first-chance handler again,
-            // and it may call DisableLogging once more if the registry setting is still off.
+            // Initialize builds a new file appender, and it may call DisableLogging once more if
+            // the registry setting is still off.
             Initialize();
         }
 
@@ -127,14 +123,14 @@ namespace Adapters
             IRegistryKeyUtils registryKeyUtils = ThisAddIn.MainContainer.Resolve<IRegistryKeyUtils>();
             IAssemblyUtils assemblyUtils = ThisAddIn.MainContainer.Resolve<IAssemblyUtils>();
 
-            // This is the version of the host mail application, and it is logged as the
-            // "SecureSendMail version" value.
+            // This is the version of the host mail application, logged in the brackets after the
+            // add-in's own version.
             string settingsVersion = AddInGlobals.GetAddIn().Application.Version;
             string settingsMethod = registryKeyUtils.GetAddinTypeString(RegistryKeyUtils.AddinType);
             string settingsClassificationApi = assemblyUtils.GetVersion().ToString();
             string settingsOsVersion = Environment.OSVersion.ToString();
 
-            LoggingInstance.InfoFormat("SecureSendMail version {0} ({1}), method: {2}, OS version: {3}", settingsVersion, settingsClassificationApi, settingsMethod, settingsOsVersion);
+            LoggingInstance.InfoFormat("SecureSendMail version {0} ({1}), method: {2}, OS version: {3}", settingsClassificationApi, settingsVersion, settingsMethod, settingsOsVersion);
 
             // get all the Addin registry key settings and their values in a string
             var keyValues = registryKeyUtils.GetRegistrySettings();

@@ -25,11 +25,8 @@ namespace Adapters
             string book = GetDomainBookType();
             string connectorVersion = AddInGlobals.GetAddIn().Application.Version;
 
-            // The format string has six placeholders but receives seven arguments, so
-            // connectorVersion is never printed. The string in placeholder {5} is shown in its
-            // place.
             return string.Format(
-                "Versie: | {0} <br> Proces: | {1} ({2} | {3}) <br> {4} <br> Connector versie: | {5} <br>",
+                "Versie: | {0} <br> Proces: | {1} ({2} | {3}) <br> {4} <br> Connector versie: | {6} <br>",
                 _assemblyUtils.GetVersion(), StringTable.CachedString292(), (int)whichProces, _registryKeyUtils.GetInstallType(), book,
                 StringTable.CachedString293(),connectorVersion);
         }

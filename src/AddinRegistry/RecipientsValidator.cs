@@ -61,15 +61,13 @@ namespace AddinRegistry
 
         /// <summary>
         /// Counts distinct addresses, so the same address entered twice counts once. Above 100 with
-        /// forceMaxLimit the send is refused; 21 to 100 needs an explicit Yes.
+        /// forceMaxLimit the send is refused; any other count above 20 needs an explicit Yes.
         /// </summary>
         public void ValidateRecipientsAmount(Recipients recipients, bool forceMaxLimit)
         {
             var distinctRecipients = recipients.OfType<Recipient>().Select(r => r.Address).Distinct();
             var recipientCount = distinctRecipients.Count();
             if (recipientCount == 0) throw new MailException(Resources.MustHaveAtleastOneRecipientText);
-            // Without forceMaxLimit a count above 100 skips both prompts, because the warning
-            // range below stops at MaxRecipientAmount.
             if (recipientCount > MaxRecipientAmount && forceMaxLimit)
             {
                 var result = _messageBoxUtils.ShowMaximumRecipientsNumber(recipientCount);
@@ -81,7 +79,7 @@ namespace AddinRegistry
                     throw new ValidationException(string.Empty);
                 }
             }
-            if (recipientCount > WarningAmount && recipientCount <= MaxRecipientAmount)
+            if (recipientCount > WarningAmount && (recipientCount <= MaxRecipientAmount || !forceMaxLimit))
             {
                 var result = _messageBoxUtils.AskConfirmationOnRecipientsNumber(recipientCount);
                 if (result != DialogResult.Yes)

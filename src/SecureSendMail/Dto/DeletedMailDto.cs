@@ -41,7 +41,8 @@ namespace SecureSendMail.Dto
             var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
             var sendAccount = _mailItemUtils.GetCustomProperty(mailItem, "SendUsingAccountSmtpAddress");
             // Prefers the send account stored as a custom property on the mail, and falls back to
-            // the item's current send account only when that property is missing.
+            // the item's send account, found as the send route does when none is chosen yet.
+            _mailItemUtils.SetSenderAccount(mailItem);
             SenderEmailAddress = sendAccount != null ? sendAccount.ToString() : mailItem.SendUsingAccount.SmtpAddress;
         }
     }
