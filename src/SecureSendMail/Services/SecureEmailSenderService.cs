@@ -115,48 +115,18 @@ namespace SecureSendMail.Services
 
         /// <summary>
         /// Sends the mail with the state flag set first, so the item's own send handler lets this
-        /// send pass untouched. A failure clears the flag and surfaces as MailException.
+        /// send pass untouched.
         /// </summary>
         public void SecureSendEmail(Outlook.MailItem currentMailItem, string mailStateProperty)
         {
-            string eMailId = null;
-            try
-            {
-                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, true);
-                eMailId = currentMailItem.EntryID;
-
-                DiagnosticsLogger.LogInfo(string.Format(StringTable.CachedString271(), eMailId));
-                currentMailItem.Recipients.ResolveAll();
-                currentMailItem.Send();
-            }
-            catch (Exception ex)
-            {
-                DiagnosticsLogger.LogWarning(string.Format(StringTable.CachedString272(), eMailId));
-                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, false);
-                throw new MailException(StringTable.CachedString274() + ex.GetType() + StringTable.CachedString275() + ex.Message);
-            }
+            PrepareSecureSend(currentMailItem, mailStateProperty, true);
         }
 
         public void SecureSendEmailProcess(Outlook.MailItem currentMailItem, string mailStateProperty)
         {
-            string eMailId = null;
             try
             {
-                // The state flag is set before anything else so it is already present if EntryID
-                // or ResolveAll throws. The catch clears it again.
-                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, true);
-                eMailId = currentMailItem.EntryID;
-
-                DiagnosticsLogger.LogInfo(string.Format(StringTable.CachedString271(), eMailId));
-                currentMailItem.Recipients.ResolveAll();
-            }
-            catch (Exception ex)
-            {
-                DiagnosticsLogger.LogWarning(string.Format(StringTable.CachedString272(), eMailId));
-                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, false);
-                // Any failure surfaces as MailException with the original exception type and
-                // message in the text. The original exception is not kept as an inner exception.
-                throw new MailException(StringTable.CachedString274() + ex.GetType() + StringTable.CachedString275() + ex.Message);
+                PrepareSecureSend(currentMailItem, mailStateProperty, false);
             }
             finally
             {
@@ -168,6 +138,37 @@ namespace SecureSendMail.Services
                         Marshal.ReleaseComObject(currentMailItem);
                     currentMailItem = null;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Sets the state flag, resolves the recipients and, when asked, sends the mail. A failure
+        /// clears the flag and surfaces as MailException.
+        /// </summary>
+        private void PrepareSecureSend(Outlook.MailItem currentMailItem, string mailStateProperty, bool send)
+        {
+            string eMailId = null;
+            try
+            {
+                // The state flag is set before anything else so it is already present if EntryID
+                // or ResolveAll throws. The catch clears it again.
+                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, true);
+                eMailId = currentMailItem.EntryID;
+
+                DiagnosticsLogger.LogInfo(string.Format(StringTable.CachedString271(), eMailId));
+                currentMailItem.Recipients.ResolveAll();
+                if (send)
+                {
+                    currentMailItem.Send();
+                }
+            }
+            catch (Exception ex)
+            {
+                DiagnosticsLogger.LogWarning(string.Format(StringTable.CachedString272(), eMailId));
+                _IMailItemUtils.SetCustomBoolProperty(currentMailItem, mailStateProperty, false);
+                // Any failure surfaces as MailException with the original exception type and
+                // message in the text. The original exception is not kept as an inner exception.
+                throw new MailException(StringTable.CachedString274() + ex.GetType() + StringTable.CachedString275() + ex.Message);
             }
         }
 
