@@ -35,8 +35,8 @@ namespace AddinRegistry
 		{
 			RegistryKey zorgMailRegKey = GetZorgMailRegKey();
 			// Called for its side effect: it creates the per-user settings key if it is absent.
-			// The returned key is not kept.
-			GetZorgMailRegKeySettings();
+			// The returned key is closed at once.
+			GetZorgMailRegKeySettings().Close();
 			return zorgMailRegKey;
 		}
 
@@ -216,11 +216,12 @@ namespace AddinRegistry
 			{
 				DiagnosticsLogger.LogInfo(LAppResources.CachedString405());
 				zorgMailRegKeySettings.SetValue(LAppResources.CachedString378(), Constants.Zero);
+				zorgMailRegKeySettings.Close();
 				return false;
 			}
 			zorgMailRegKeySettings.Close();
 			// Only an int 0 reads as off; a non-int value such as a string reads as on. A missing
-			// value was already written as 0 above, and that path returns without closing the key.
+			// value was already written as 0 above.
 			return !(value is int) || (int)value != Constants.Zero;
 		}
 
@@ -348,10 +349,10 @@ namespace AddinRegistry
 			{
 				DiagnosticsLogger.LogInfo(LAppResources.CachedString413());
 				zorgMailRegKeySettings.SetValue(LAppResources.CachedString393(), LAppResources.CachedString380());
+				value = LAppResources.CachedString380();
 			}
-			// A missing value is stored as the default language, yet this call returns an empty
-			// string; the default is only read back on the next call. This key is never closed
-			// here.
+			zorgMailRegKeySettings.Close();
+			// A missing value is stored as the default language and returned as such.
 			return (value is string) ? ((string)value) : string.Empty;
 		}
 
@@ -380,13 +381,14 @@ namespace AddinRegistry
 			if (value == null)
 			{
 				zorgMailRegKeySettings.SetValue(LAppResources.CachedString379(), Constants.Zero);
+				zorgMailRegKeySettings.Close();
 				return false;
 			}
 			zorgMailRegKeySettings.Close();
 			int? number = value as int?;
 			int one = Constants.One;
 			// Only an int equal to 1 turns logging on. A missing value is stored as 0 and returns
-			// early without closing the key.
+			// early.
 			if (number != one || number == null)
 			{
 				return false;
