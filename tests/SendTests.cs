@@ -126,7 +126,8 @@ namespace SecureSendMail.Tests
 
         /// <summary>
         /// With security by default off, a hosted mail account still sends securely: the switch to
-        /// the secure account cancels this send, and the mail is sent again in the background.
+        /// the secure account cancels this send, and the mail is sent again after a wait in the
+        /// background, on Outlook's thread once it is idle.
         /// </summary>
         [Fact]
         public void AHostedMailAccountSwitchedToTheSecureAccountIsResentInTheBackground()
@@ -145,14 +146,32 @@ namespace SecureSendMail.Tests
             }
             Assert.Null(Sent(subject));
 
+            var sendingThread = 0;
+            Outlook.ApplicationEvents_11_ItemSendEventHandler onItemSend = (object item, ref bool cancel) => sendingThread = Thread.CurrentThread.ManagedThreadId;
+            AddInHost.App.ItemSend += onItemSend;
             var deadline = DateTime.Now.AddSeconds(10);
             while (Sent(subject) == null && DateTime.Now < deadline)
             {
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(100);
             }
+            AddInHost.App.ItemSend -= onItemSend;
+            Assert.Equal(Thread.CurrentThread.ManagedThreadId, sendingThread);
             var sent = Sent(subject);
             Assert.Equal(Outlook.OlSensitivity.olConfidential, sent.Sensitivity);
             Assert.Equal(AddInHost.Sender, sent.SendUsingAccount.SmtpAddress);
+        }
+
+        /// <summary>A contact group adds the domains of its members, an Exchange member's by its SMTP address.</summary>
+        [Fact]
+        public void AContactGroupAddsTheDomainsOfItsMembers()
+        {
+            AddInHost.App.AddExchangeUser("gert@lab-noord.example", "Gert Lab");
+            AddInHost.App.AddContactGroup("Lab group", "gert@lab-noord.example", "hanna@fysio-west.example");
+            var mail = AddInHost.Compose("Lab group", "Contact group domains");
+            mail.SendUsingAccount = Account(AddInHost.Sender);
+            Assert.Equal(new[] { "zorgpraktijk.example", "lab-noord.example", "fysio-west.example" },
+                AddInHost.Resolve<IMailItemUtils>().GetUniqueDomainsInvolvedInMailOnly(mail));
         }
 
         /// <summary>An empty subject asks first: sending anyway fills in the default subject, anything else stops.</summary>

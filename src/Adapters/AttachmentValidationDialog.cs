@@ -17,6 +17,7 @@ namespace Adapters
 
         public void Initialze(List<string> invalidAttachments, bool isValidSize)
         {
+            this._validationMessage?.Dispose();
             this._validationMessage = new AttachmentValidationMessage(invalidAttachments, isValidSize);
         }
 

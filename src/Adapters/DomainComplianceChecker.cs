@@ -82,9 +82,9 @@ namespace Adapters
                     // a string with line breaks, split them into an array of strings
                     string[] domains = Regex.Split(content, @"\r\n|\r|\n");
 
-                    // The match is exact and case-sensitive, so a difference in letter case or
-                    // surrounding spaces in the list gives false.
-                    if (domains.Contains(domain))
+                    // Domain names match in any letter case, and blanks around a list entry are
+                    // ignored.
+                    if (domains.Any(d => string.Equals(d.Trim(), domain, System.StringComparison.OrdinalIgnoreCase)))
                     {
                         isSafeRelayAllowed = true;
                     }

@@ -158,6 +158,7 @@ namespace Adapters
                     {
                         mailItem.Save();
                     }
+                    saveDraftConfirmationMessage.Dispose();
                     
                  
                 }

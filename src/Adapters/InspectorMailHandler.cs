@@ -210,9 +210,10 @@ namespace Adapters
                 {
                     DiagnosticsLogger.LogInfo("\tClassify maar het account is veranderd");
 
-                    // The background task captures this.Item, so the wrapper has to stay alive
-                    // until that task runs.
-                    Task.Run(() => WaitAndSend());
+                    // The wait runs in the background, and the send is posted back to this thread,
+                    // Outlook's, which owns this.Item. The wrapper has to stay alive until then.
+                    System.Threading.SynchronizationContext outlookThread = new System.Windows.Forms.WindowsFormsSynchronizationContext();
+                    Task.Run(() => WaitAndSend(outlookThread));
                 }
                 else
                 {
@@ -233,11 +234,13 @@ namespace Adapters
         /// <summary>
         ///  This method process the by default mails
         /// </summary>
-        private void WaitAndSend()
+        private void WaitAndSend(System.Threading.SynchronizationContext outlookThread)
         {
             // Waits one second to give the cancelled send time to finish before sending again.
             System.Threading.Tasks.Task.Delay(1000).Wait();
-            this.secureSendService.SecureSendEmail(this.Item, sendStatus);
+            // On Outlook's thread a failure of the send is raised as in any send handler, not
+            // lost in the task.
+            outlookThread.Post(state => this.secureSendService.SecureSendEmail(this.Item, sendStatus), null);
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace Adapters
 
         public void Initialize(List<string> invalidAddresses)
         {
+            Details?.Dispose();
             Details = new InvalidAddresses(invalidAddresses);
         }
 

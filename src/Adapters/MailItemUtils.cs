@@ -269,8 +269,9 @@ namespace Adapters
                             {
                                 // mailAddress is overwritten for each member. After the loop the
                                 // last member is checked again below, which is harmless because
-                                // duplicates are skipped.
-                                mailAddress = new MailAddress(groupMember.Address);
+                                // duplicates are skipped. An Exchange member's address is its
+                                // directory name, so its SMTP address is read instead.
+                                mailAddress = new MailAddress(groupMember.Type.ToLower() == Constants.Ex ? (string)groupMember.PropertyAccessor.GetProperty(Constants.SmtpAddressProp) : groupMember.Address);
 
                                 if (mailAddress != null && mailAddress.Host != null && mailAddress.Host.Length > 0 && mailAddress.Address != null)
                                 {

@@ -23,6 +23,7 @@ namespace Adapters
         }
         public void Initialize(string text, MessageBoxKind type, bool displayCancel = true)
         {
+            Details?.Dispose();
             Details = new SecureSendMail.Forms.Form.FormMessageBoxMedium(text, type, displayCancel);
         }
     }

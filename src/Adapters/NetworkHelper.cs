@@ -100,10 +100,12 @@ namespace Adapters
         {
             try
             {
-                Ping ping = new Ping();
-                // The 5000 ms ping timeout is fixed and does not follow the caller's timeout.
-                PingReply pingReply = ping.Send(hostNameOrAddress, 5000);
-                return pingReply.Status == IPStatus.Success;
+                using (Ping ping = new Ping())
+                {
+                    // The 5000 ms ping timeout is fixed and does not follow the caller's timeout.
+                    PingReply pingReply = ping.Send(hostNameOrAddress, 5000);
+                    return pingReply.Status == IPStatus.Success;
+                }
             }
             catch
             {

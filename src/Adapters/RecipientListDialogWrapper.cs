@@ -16,6 +16,7 @@ namespace Adapters
 
         public void Initialize(RecipientBindingList<DataGridViewRecipientItem> recipients, bool senderNtaCompliant, IRegistryKeyUtils registryKeyUtils)
         {
+            this.Details?.Dispose();
             this.Details = new RecipientList(recipients, senderNtaCompliant, registryKeyUtils);
         }
 

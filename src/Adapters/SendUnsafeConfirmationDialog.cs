@@ -15,6 +15,7 @@ namespace Adapters
 
         public void Initialize()
         {
+            _form?.Dispose();
             _form = new SendUnsafeConfirmationMessage();
         }
 

@@ -215,15 +215,15 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>
         /// Host: adds a contact group to the address book; a recipient with this name resolves to
-        /// an entry of type "MAPIPDL" whose Members are the given addresses.
+        /// an entry of type "MAPIPDL" whose Members are the given addresses, resolved as Lookup
+        /// does (Exchange users as their "EX" entries).
         /// </summary>
         public AddressEntry AddContactGroup(string name, params string[] memberAddresses)
         {
             var members = new AddressEntries();
             foreach (var address in memberAddresses)
             {
-                var contact = FindContact(address);
-                members.Append(AddressEntry.Smtp(contact?.FullName ?? address, address, contact));
+                members.Append(Lookup(address));
             }
             var entry = AddressEntry.Group(name, members);
             lock (_directory) _directory.Add(entry);

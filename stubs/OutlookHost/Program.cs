@@ -135,7 +135,13 @@ namespace OutlookHost
                         reply.Send();
                         Console.WriteLine(reply.Sent ? "Inline reply sent." : "Inline reply send cancelled.");
                         break;
-                    case "wait": Thread.Sleep(3000); break;
+                    case "wait":
+                        // Outlook stays idle on its thread, handling what is posted to it.
+                        for (var until = DateTime.Now.AddSeconds(3); DateTime.Now < until; Thread.Sleep(50))
+                        {
+                            System.Windows.Forms.Application.DoEvents();
+                        }
+                        break;
                 }
             }
             catch (Exception exception)
