@@ -47,6 +47,25 @@ namespace SecureSendMail.Tests
             }
         }
 
+        /// <summary>
+        /// A draft whose account can't be found, its Sent Items lying in a data file named
+        /// otherwise, is still removed when the user declines to save it.
+        /// </summary>
+        [Fact]
+        public void NoRemovesADraftWhoseAccountIsNotFound()
+        {
+            var subject = "Draft close, data file";
+            var dataFile = AddInHost.App.AddAccount("post@zorgpraktijk.example", null, "Outlook Data File");
+            var mail = AddInHost.Compose(Trusted, subject);
+            mail.SaveSentMessageFolder = dataFile.DeliveryStore.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderSentMail);
+            mail.Save();
+            using (new Dialogs(Text("NoButton")))
+            {
+                mail.Close(Outlook.OlInspectorClose.olPromptForSave);
+            }
+            Assert.DoesNotContain(AddInHost.Folder(Outlook.OlDefaultFolders.olFolderDrafts), m => m.Subject == subject);
+        }
+
         [Theory]
         [InlineData(Trusted, "OkButton", nameof(SafeConfirmationMessage), true)]
         [InlineData(Trusted + ";carol@elders.example", "CancelButton", nameof(SendConfirmationMessage), false)]

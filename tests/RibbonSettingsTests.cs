@@ -90,7 +90,10 @@ namespace SecureSendMail.Tests
                 var item = AddInHost.RibbonXml.Descendants().Where(e => e.Name.LocalName == "item").ElementAt(index);
                 AddInHost.CallRibbon("languageDropDown", "onAction", item.Attribute("id").Value, index);
                 Assert.True(ribbonUI.Invalidated > invalidated);
+                invalidated = ribbonUI.Invalidated;
                 Assert.Equal(selectedIds[index](), AddInHost.CallRibbon("languageDropDown", "getSelectedItemID"));
+                // Reading the selection while the ribbon renders asks for no new rendering.
+                Assert.Equal(invalidated, ribbonUI.Invalidated);
                 Assert.Equal(Properties.Resources.ResourceManager.GetString("CheckBoxText", culture), AddInHost.CallRibbon("automaticallyOverrideCheckBox", "getLabel"));
                 AddInHost.Compose("carol@huisarts-centrum.example", "Language " + index);
                 using (var dialogs = new Dialogs(Properties.Resources.CancelButton))

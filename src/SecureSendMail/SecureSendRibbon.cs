@@ -299,22 +299,20 @@ namespace SecureSendMail
         }
 
         /// <summary>
-        /// An unset or unrecognised language falls through to the last item ID.
+        /// An unset or unrecognised language falls through to the last item ID. Office calls this
+        /// while it renders the ribbon, so it invalidates nothing; ChangeLanguage does that.
         /// </summary>
         public string GetSelectedItem(IRibbonControl control)
         {
             string language = registryKeyUtils.GetLanguageRegistryValue();
             if (language == StringTable.CachedString196())
             {
-                ribbon.Invalidate();
                 return StringTable.CachedString381();
             }
             if (language == StringTable.CachedString238())
             {
-                ribbon.Invalidate();
                 return StringTable.CachedString382();
             }
-            ribbon.Invalidate();
             return StringTable.CachedString383();
         }
 

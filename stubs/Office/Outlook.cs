@@ -176,12 +176,13 @@ namespace Microsoft.Office.Interop.Outlook
 
         /// <summary>
         /// Host: adds a mail account with its own store (named after the address, as Outlook names
-        /// it) holding Inbox, Drafts, Sent Items, Deleted Items, Outbox and Contacts. The display
-        /// name defaults to the address, as in Outlook. The first account is the default one.
+        /// it, or after storeName as a data file may be) holding Inbox, Drafts, Sent Items, Deleted
+        /// Items, Outbox and Contacts. The display name defaults to the address, as in Outlook. The
+        /// first account is the default one.
         /// </summary>
-        public Account AddAccount(string smtpAddress, string displayName = null)
+        public Account AddAccount(string smtpAddress, string displayName = null, string storeName = null)
         {
-            var store = new Store(this, smtpAddress);
+            var store = new Store(this, storeName ?? smtpAddress);
             var account = new Account(this, smtpAddress, displayName ?? smtpAddress, store);
             _session.Accounts.Append(account);
             _session.Stores.Append(store);

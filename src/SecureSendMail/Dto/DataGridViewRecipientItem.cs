@@ -54,6 +54,7 @@ namespace SecureSendMail.Dto
                 if (value == null)
                 {
                     _phoneNumber = string.Empty;
+                    NotifyPropertyChanged("PhoneNumber");
                     return;
                 }
 

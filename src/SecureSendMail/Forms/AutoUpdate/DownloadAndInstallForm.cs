@@ -94,8 +94,9 @@ namespace SecureSendMail.Forms.AutoUpdate
 				_downloadAndExtract();
 				_installHelpPlugin();
 			}
-			catch (Exception)
+			catch (Exception exception)
 			{
+				DiagnosticsLogger.LogWarning(exception.ToString());
 				_backgroundWorker.RunWorkerCompleted -= _backgroundWorker_RunWorkerCompleted;
 				_backgroundWorker.RunWorkerCompleted += _onCanceled;
 			}
@@ -162,6 +163,12 @@ namespace SecureSendMail.Forms.AutoUpdate
 			}
 
 			_backgroundWorker.ReportProgress(10);
+
+			// Without a package for this add-in type and install the update is cancelled.
+			if (msiPath.Length == 0)
+			{
+				throw new FileNotFoundException();
+			}
 
 			_installer(msiPath, installModeAndAllUser);
 

@@ -14,6 +14,7 @@ namespace SecureSendMail.Forms.AutoUpdate
 
         public void Initialize(IHeaderUtils headerUtils, IRegistryKeyUtils registryKeyUtils)
         {
+            _form?.Dispose();
             _form = new DownloadAndInstallForm(headerUtils, registryKeyUtils);
         }
 

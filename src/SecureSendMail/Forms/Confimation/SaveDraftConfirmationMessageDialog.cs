@@ -17,6 +17,7 @@ namespace SecureSendMail.Forms.Confimation
         /// </summary>
         public void Initialize()
         {
+            _form?.Dispose();
             _form = new SecureSendMail.Forms.ConfirmationMessage.SaveDraftConfirmationMessage();
         }
 

@@ -19,6 +19,7 @@ namespace SecureSendMail.Forms.Confimation
         /// </summary>
         public void Initialize(bool hasStandardSend)
         {
+            _form?.Dispose();
             _form = new SendConfirmationMessage(hasStandardSend);
         }
 

@@ -13,6 +13,7 @@ namespace SecureSendMail.Forms.Confimation
 
         public void Initialize()
         {
+            _form?.Dispose();
             _form = new SubjectEmptyMessage();
         }
 

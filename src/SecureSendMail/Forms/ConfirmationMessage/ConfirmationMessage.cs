@@ -175,10 +175,10 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 			{
 				try
 				{
-					var regKey = _registryKeyUtils.GetZorgMailRegKeySettings(true);
-
-					regKey.SetValue(_registryValue, Constants.One);
-					regKey.Close();
+					using (var regKey = _registryKeyUtils.GetZorgMailRegKeySettings(true))
+					{
+						regKey.SetValue(_registryValue, Constants.One);
+					}
 				}
 				catch (Exception ex)
 				{

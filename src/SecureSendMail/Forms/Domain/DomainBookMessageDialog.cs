@@ -23,6 +23,7 @@ namespace SecureSendMail.Forms.Domain
 
         public void Initialize(PhoneRequirement addinType, bool hasParentDialog)
         {
+            _form?.Dispose();
             _form = new DomainBookDialog(addinType, hasParentDialog);
         }
 

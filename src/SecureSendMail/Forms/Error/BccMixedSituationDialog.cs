@@ -14,6 +14,7 @@ namespace SecureSendMail.Forms.Error
 
         public void Initialize(List<string> nonZorgmailAddresses)
         {
+            _errorMessage?.Dispose();
             _errorMessage = new BccMixedSituation(nonZorgmailAddresses);
         }
 

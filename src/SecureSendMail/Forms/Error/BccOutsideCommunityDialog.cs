@@ -22,6 +22,7 @@ namespace SecureSendMail.Forms.Error
         public void Initialize()
 
         {
+            _form?.Dispose();
             _form = new BccOutsideCommunity();
         }
 

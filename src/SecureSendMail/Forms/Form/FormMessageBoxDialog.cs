@@ -24,6 +24,7 @@ namespace SecureSendMail.Forms.Form
         }
         public void Initialize(string text, MessageBoxKind type, bool displayCancel = true, bool displaySecondLabel = false)
         {
+            Details?.Dispose();
             Details = new MessageBoxForm(text, type, displayCancel, displaySecondLabel);
         }
     }

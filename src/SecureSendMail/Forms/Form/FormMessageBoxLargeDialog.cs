@@ -15,6 +15,7 @@ namespace SecureSendMail.Forms.Form
 
         public void Initialize(string text, MessageBoxKind type, bool displayCancel = true)
         {
+            Details?.Dispose();
             Details = new FormMessageBoxLarge(text, type, displayCancel);
         }
 
