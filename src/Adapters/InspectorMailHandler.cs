@@ -204,8 +204,8 @@ namespace Adapters
             {
                 // redirect message to other account , STOP SENDING
                 string updatedAccountName = this.Item.SendUsingAccount.SmtpAddress;
-                // A change of account means the send is redone on a background thread, and the
-                // original send remains cancelled.
+                // A change of account means the send is redone after a wait in the background, and
+                // the original send remains cancelled.
                 if (updatedAccountName != null && accountName != null && !accountName.Equals(updatedAccountName))
                 {
                     DiagnosticsLogger.LogInfo("\tClassify maar het account is veranderd");
