@@ -11,8 +11,7 @@ namespace SecureSendMail.Extensions
     {
         /// <summary>
         /// Stores the send type as a custom property on the mail and then saves it. Any failure,
-        /// including a null mail item, is swallowed, so callers cannot tell whether the save
-        /// happened.
+        /// including a null mail item, is logged and not thrown, so callers go on as before.
         /// </summary>
         public static void CustomSave(this MailItem mailItem, DisplayMode sendType, bool isInitialSave = false)
         {
@@ -33,8 +32,9 @@ namespace SecureSendMail.Extensions
                 // the mail.
                 mailItem.Save();
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                DiagnosticsLogger.LogWarning(exception.ToString());
             }
         }
     }
