@@ -10,15 +10,15 @@ namespace Adapters
         }
 
         internal static global::SecureSendMail.ThisAddIn GetAddIn() {
-            return ts;
+            return _addIn;
         }
 
         /// <summary>
         /// The add-in may be set only once; a second call throws NotSupportedException.
         /// </summary>
         internal static void SetAddIn(global::SecureSendMail.ThisAddIn value) {
-            if ((ts == null)) {
-                ts = value;
+            if ((_addIn == null)) {
+                _addIn = value;
             }
             else {
                 throw new global::System.NotSupportedException();
@@ -26,15 +26,15 @@ namespace Adapters
         }
 
         internal static global::Microsoft.Office.Tools.Outlook.Factory GetFactory() {
-            return tt;
+            return _factory;
         }
 
         /// <summary>
         /// Write-once like SetAddIn; GetRibbon depends on this being set first.
         /// </summary>
         internal static void SetFactory(global::Microsoft.Office.Tools.Outlook.Factory value) {
-            if ((tt == null)) {
-                tt = value;
+            if ((_factory == null)) {
+                _factory = value;
             }
             else {
                 throw new global::System.NotSupportedException();
@@ -45,20 +45,20 @@ namespace Adapters
         /// Created on first use; calling it before SetFactory fails on the null factory.
         /// </summary>
         internal static RibbonContextCollection GetRibbon() {
-            if ((tu == null)) {
-                tu = new RibbonContextCollection(tt.GetRibbonFactory());
+            if ((_ribbons == null)) {
+                _ribbons = new RibbonContextCollection(_factory.GetRibbonFactory());
             }
-            return tu;
+            return _ribbons;
         }
 
         /// <summary>
         /// Created on first use from the add-in, so SetAddIn must run first.
         /// </summary>
-        internal static O GetFormRegions2() {
-            if ((tv == null)) {
-                tv = new O(GetAddIn().GetFormRegions());
+        internal static FormRegionCollection GetFormRegions() {
+            if ((_formRegions == null)) {
+                _formRegions = new FormRegionCollection(GetAddIn().GetFormRegions());
             }
-            return tv;
+            return _formRegions;
         }
     }
 

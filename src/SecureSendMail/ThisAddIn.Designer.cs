@@ -36,22 +36,22 @@ namespace Adapters
 {
     internal sealed partial class AddInGlobals
     {
-        private static global::SecureSendMail.ThisAddIn ts;
+        private static global::SecureSendMail.ThisAddIn _addIn;
 
-        private static global::Microsoft.Office.Tools.Outlook.Factory tt;
+        private static global::Microsoft.Office.Tools.Outlook.Factory _factory;
 
-        private static RibbonContextCollection tu;
+        private static RibbonContextCollection _ribbons;
 
-        private static O tv;
+        private static FormRegionCollection _formRegions;
     }
 
     /// <summary>
     /// The add-in's form regions, as the generated code collects them.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "15.0.0.0")]
-    internal sealed class O : global::Microsoft.Office.Tools.Outlook.FormRegionCollectionBase
+    internal sealed class FormRegionCollection : global::Microsoft.Office.Tools.Outlook.FormRegionCollectionBase
     {
-        internal O(global::System.Collections.Generic.IList<global::Microsoft.Office.Tools.Outlook.IFormRegion> list) : base(list)
+        internal FormRegionCollection(global::System.Collections.Generic.IList<global::Microsoft.Office.Tools.Outlook.IFormRegion> list) : base(list)
         {
         }
     }
