@@ -3,9 +3,9 @@ namespace Adapters
     /// <summary>
     /// Exception that carries a numeric value and a label alongside its message.
     /// </summary>
-    public class ValueItem : MailException
+    public class BackendDomainBookException : MailException
     {
-        public ValueItem(string message) : base(message) { }
+        public BackendDomainBookException(string message) : base(message) { }
 
         public int Number { get; set; }
 
@@ -15,8 +15,8 @@ namespace Adapters
     /// <summary>
     /// Exception that adds nothing beyond the message passed to its base.
     /// </summary>
-    class MessageItem : MailException
+    class DomainBookUrlNotAllowedException : MailException
     {
-        public MessageItem(string message) : base(message) { }
+        public DomainBookUrlNotAllowedException(string message) : base(message) { }
     }
 }

@@ -51,16 +51,16 @@ namespace AddinRegistry
                 // A null reply or an empty status list counts as a failure.
                 if (result == null || result.DomainBookStatus == null || result.DomainBookStatus.Count == 0)
                 {
-                    throw new ValueItem(StringTable.CachedString332());
+                    throw new BackendDomainBookException(StringTable.CachedString332());
                 }
 
                 return result;
             }
             catch (Exception ex)
             {
-                // Every failure, including the empty-reply one, is rethrown as ValueItem with only
+                // Every failure, including the empty-reply one, is rethrown as BackendDomainBookException with only
                 // the message kept.
-                throw new ValueItem(ex.Message);
+                throw new BackendDomainBookException(ex.Message);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace AddinRegistry
                     DiagnosticsLogger.LogInfo(StringTable.CachedString356());
 
                     // The configured address is checked first, so a rejected address leads to the
-                    // fallback path only when the exception it raises is a ValueItem.
+                    // fallback path only when the exception it raises is a BackendDomainBookException.
                     ValidateAccountsDomainbook();
 
                     string relativeUrl = _installerHelper.GetRelativeCheckDomainsBackendUrl();
@@ -56,7 +56,7 @@ namespace AddinRegistry
 
                     ValidDomains = _backendDomainValidator.GetValidDomains();
                 }
-                catch (ValueItem)
+                catch (BackendDomainBookException)
                 {
                     try
                     {
@@ -68,7 +68,7 @@ namespace AddinRegistry
                     {
                         throw;
                     }
-                    catch (MessageItem)
+                    catch (DomainBookUrlNotAllowedException)
                     {
                         throw;
                     }
@@ -95,14 +95,14 @@ namespace AddinRegistry
                 // be in the list, so a difference in case or a trailing slash is rejected.
                 if (accountUrlUri.Scheme != Uri.UriSchemeHttps ||!urlWhitelist.Contains(accountUrl))
                 {
-                    throw new MessageItem(string.Format(Resources.ProblemWithDomainBookText, accountUrl));
+                    throw new DomainBookUrlNotAllowedException(string.Format(Resources.ProblemWithDomainBookText, accountUrl));
                 }
             }
             catch (UriFormatException)
             {
                 throw new AppException(Resources.ValidateDomainBookErrorMessage2);
             }
-            catch (MessageItem)
+            catch (DomainBookUrlNotAllowedException)
             {
                 throw;
             }

@@ -168,7 +168,7 @@ namespace SecureSendMail
                 messageBoxUtils.ShowCannotAccessDomainBookUrl(downloadPackagePath, blockedUrlException.Message);
                 return;
             }
-            catch (MessageItem exception)
+            catch (DomainBookUrlNotAllowedException exception)
             {
                 DiagnosticsLogger.LogInfo(StringTable.CachedString349());
                 messageBoxUtils.ShowLargeWarningMessage(exception.Message);

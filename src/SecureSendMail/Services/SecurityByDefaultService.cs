@@ -273,7 +273,7 @@ namespace SecureSendMail.Services
                     }
                 }
             }
-            catch (MessageItem ex)
+            catch (DomainBookUrlNotAllowedException ex)
             {
                 DiagnosticsLogger.LogInfo(StringTable.CachedString349());
 
