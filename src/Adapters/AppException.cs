@@ -7,7 +7,7 @@ namespace Adapters
     /// </summary>
     public class AppException : Exception
     {
-        public AppException(string v) : base(v)
+        public AppException(string message) : base(message)
         {
         }
     }

@@ -7,7 +7,7 @@ namespace Adapters
     /// </summary>
     internal class InternalMailException : MailException
     {
-        public InternalMailException(string v) : base(v)
+        public InternalMailException(string message) : base(message)
         {
         }
     }

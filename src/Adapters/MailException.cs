@@ -7,7 +7,7 @@ namespace Adapters
     /// </summary>
     public class MailException : Exception
     {
-        public MailException(string v) : base(v)
+        public MailException(string message) : base(message)
         {
         }
     }

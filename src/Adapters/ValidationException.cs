@@ -5,7 +5,7 @@ namespace Adapters
     /// </summary>
     public class ValidationException : MailException
     {
-        public ValidationException(string v) : base(v)
+        public ValidationException(string message) : base(message)
         {
         }
     }
