@@ -258,8 +258,8 @@ namespace Adapters
 
         private void BtnInfo_MouseLeave(object sender, EventArgs e)
         {
-            var c = (Control)sender;
-            ToolTip.Hide(c);
+            var control = (Control)sender;
+            ToolTip.Hide(control);
         }
 
         #endregion
@@ -277,20 +277,20 @@ namespace Adapters
 
         private void btnInfo_MouseHover(object sender, EventArgs e)
         {
-            var c = (Control)sender;
+            var control = (Control)sender;
             // Modes other than Manual and Viewer show no tooltip on hover.
             switch (_type)
             {
                 case PhoneRequirement.Manual:
                     ToolTip.Show(
                         string.Format(SecureSendMail.Properties.Resources.DomainBookMessageInfoButtonStandardText, Environment.NewLine),
-                        c,
+                        control,
                         new System.Drawing.Point(55, 35));
                     break;
                 case PhoneRequirement.Viewer:
                     ToolTip.Show(
                         string.Format(SecureSendMail.Properties.Resources.DomainBookMessageInfoButtonViewerText, Environment.NewLine),
-                        c,
+                        control,
                         new System.Drawing.Point(55, 35));
                     break;
             }
@@ -304,7 +304,7 @@ namespace Adapters
         {
             // Confirmation is recorded only when the mode is Load or later in the enum order and
             // force is off; otherwise Yes just closes.
-            if (Disposable() && !_force)
+            if (CanConfirm() && !_force)
             {
                 _okClicked = true;
             }
@@ -338,7 +338,7 @@ namespace Adapters
             }
         }
 
-        private bool Disposable()
+        private bool CanConfirm()
         {
             // Relies on the order of the PhoneRequirement values; reordering the enum changes
             // which modes can confirm.
