@@ -43,7 +43,7 @@ namespace Adapters
             _force = force;
             Title =SecureSendMail.Properties.Resources.PopUpHeaderText;
             domainBookIcon.SizeMode = PictureBoxSizeMode.StretchImage;
-            domainBookIcon.Image = (System.Drawing.Image)Resources.SecureSendRibbon.CheckIcon;
+            domainBookIcon.Image = Resources.SecureSendRibbon.CheckIcon;
             ToolTip.ToolTipTitle = SecureSendMail.Properties.Resources.InformationPopUpTitle;
             ToolTip.ToolTipIcon = ToolTipIcon.Info;
             btnInfo.MouseHover += btnInfo_MouseHover;
