@@ -51,8 +51,7 @@ namespace Adapters
                     response.EnsureSuccessStatusCode();
                     string content = response.Content.ReadAsStringAsync().Result;
                     var javaScriptSerializer = new JavaScriptSerializer();
-                    var resultObject = javaScriptSerializer.Deserialize<T>(content);
-                    return resultObject;
+                    return javaScriptSerializer.Deserialize<T>(content);
                 }
             }
         }
@@ -125,8 +124,7 @@ namespace Adapters
                     response.EnsureSuccessStatusCode();
                     string content = response.Content.ReadAsStringAsync().Result;
                     
-                    var resultObject = javaScriptSerializer.Deserialize<T>(content);
-                    return resultObject;
+                    return javaScriptSerializer.Deserialize<T>(content);
                 }
             }
         }

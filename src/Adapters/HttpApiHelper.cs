@@ -34,8 +34,7 @@ namespace Adapters
                     response.EnsureSuccessStatusCode();
                     string content = response.Content.ReadAsStringAsync().Result;
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
-                    P ret = serializer.Deserialize<P>(content);
-                    return ret;
+                    return serializer.Deserialize<P>(content);
                 }
             }
         }
@@ -80,8 +79,7 @@ namespace Adapters
                     response.EnsureSuccessStatusCode();
                     string content = response.Content.ReadAsStringAsync().Result;
                     JavaScriptSerializer serializer = new JavaScriptSerializer();
-                    P ret = serializer.Deserialize<P>(content);
-                    return ret;
+                    return serializer.Deserialize<P>(content);
                 }
             }
         }

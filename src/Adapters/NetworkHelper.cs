@@ -22,8 +22,7 @@ namespace Adapters
             // A failure to connect to Google happens when no network connection is present. But other networks may
             // block certain domains, like if you are connected to a mobile network without sufficient credit
             // or Captive portals that you need to register first.
-            var returnvalue = CheckGoogle.Result || CheckNetworkUrl.Result != null;
-            return returnvalue;
+            return CheckGoogle.Result || CheckNetworkUrl.Result != null;
         }
 
         /// <summary>

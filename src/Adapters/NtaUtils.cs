@@ -67,14 +67,12 @@ namespace Adapters
         public bool IsRecipientValid(string recipientMailAddress)
         {
             // An uncached address counts as invalid rather than throwing on the bool cast.
-            var cached = _recipientCache.Contains(recipientMailAddress) && (bool)_recipientCache.Get(recipientMailAddress);
-            return cached;
+            return _recipientCache.Contains(recipientMailAddress) && (bool)_recipientCache.Get(recipientMailAddress);
         }
 
         public bool IsSenderValid(string senderMailAddress)
         {
-            var cached = _senderCache.Contains(senderMailAddress) && (bool)_senderCache.Get(senderMailAddress);
-            return cached;
+            return _senderCache.Contains(senderMailAddress) && (bool)_senderCache.Get(senderMailAddress);
         }
 
         public bool ValidateRecipient (string recipientMailAddress)

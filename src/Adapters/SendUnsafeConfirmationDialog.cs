@@ -29,8 +29,7 @@ namespace Adapters
 
         public DialogResult ShowDialog()
         {
-            var result = _form.ShowDialog();
-            return result;
+            return _form.ShowDialog();
         }
     }
 }
