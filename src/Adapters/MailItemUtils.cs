@@ -17,16 +17,16 @@ namespace Adapters
 
     public class MailItemUtils : IMailItemUtils
     {
-        private readonly IAccountValidator _burdenValidator;
+        private readonly IAccountValidator _accountValidator;
         private readonly IBccMixedSituationDialog _bccMixedSituationDialog;
         private readonly IBccOutsideCommunityDialog _bccOutsideCommunity;
         private readonly IInvalidAddressesDialog _invalidAddressesDialog;
 
-        public MailItemUtils(IAccountValidator burdenValidator,
+        public MailItemUtils(IAccountValidator accountValidator,
             IBccMixedSituationDialog bccMixedSituationDialog,
             IBccOutsideCommunityDialog bccOutsideCommunity, IInvalidAddressesDialog invalidAddressesDialog)
         {
-            _burdenValidator = burdenValidator;
+            _accountValidator = accountValidator;
             _bccMixedSituationDialog = bccMixedSituationDialog;
             _bccOutsideCommunity = bccOutsideCommunity;
             _invalidAddressesDialog = invalidAddressesDialog;
@@ -355,7 +355,7 @@ namespace Adapters
         public bool IsBccSecure(Microsoft.Office.Interop.Outlook.MailItem mailItem)
         {
             // Hosted mail accounts skip every Bcc check and always count as secure.
-            if (_burdenValidator.AccountIsHostedMail(mailItem.SendUsingAccount))
+            if (_accountValidator.AccountIsHostedMail(mailItem.SendUsingAccount))
             {
                 return true;
             }
@@ -388,10 +388,10 @@ namespace Adapters
                 else if (numberOfInDomainBccRecipients != bccRecipients.Length)
                 {
                     // The list shown holds the Bcc addresses whose domain is not among the valid
-                    // domains, although the variable name says in-domain.
-                    var inDomainRecipientList = new List<string>(bccRecipients.Where(a => !DomainsValidator.ValidDomains.Contains(GetDomainFromAddress(a))));
+                    // domains.
+                    var outOfDomainRecipientList = new List<string>(bccRecipients.Where(a => !DomainsValidator.ValidDomains.Contains(GetDomainFromAddress(a))));
 
-                    _bccMixedSituationDialog.Initialize(inDomainRecipientList);
+                    _bccMixedSituationDialog.Initialize(outOfDomainRecipientList);
                     _bccMixedSituationDialog.ShowDialog();
 
                     return false;
@@ -457,9 +457,9 @@ namespace Adapters
         /// <summary>
         /// GetAddress can return null for unknown types, which would throw here.
         /// </summary>
-        private string GetLowerCaseAddress(Microsoft.Office.Interop.Outlook.Recipient r)
+        private string GetLowerCaseAddress(Microsoft.Office.Interop.Outlook.Recipient recipient)
         {
-            return GetAddress(r).ToLower();
+            return GetAddress(recipient).ToLower();
         }
 
         private bool IsDomainInCommunity(string address)
