@@ -125,12 +125,12 @@ namespace Adapters
 
             // This is the version of the host mail application, logged in the brackets after the
             // add-in's own version.
-            string settingsVersion = AddInGlobals.GetAddIn().Application.Version;
+            string outlookVersion = AddInGlobals.GetAddIn().Application.Version;
             string settingsMethod = registryKeyUtils.GetAddinTypeString(RegistryKeyUtils.AddinType);
-            string settingsClassificationApi = assemblyUtils.GetVersion().ToString();
+            string addinVersion = assemblyUtils.GetVersion().ToString();
             string settingsOsVersion = Environment.OSVersion.ToString();
 
-            LoggingInstance.InfoFormat("SecureSendMail version {0} ({1}), method: {2}, OS version: {3}", settingsClassificationApi, settingsVersion, settingsMethod, settingsOsVersion);
+            LoggingInstance.InfoFormat("SecureSendMail version {0} ({1}), method: {2}, OS version: {3}", addinVersion, outlookVersion, settingsMethod, settingsOsVersion);
 
             // get all the Addin registry key settings and their values in a string
             var keyValues = registryKeyUtils.GetRegistrySettings();
