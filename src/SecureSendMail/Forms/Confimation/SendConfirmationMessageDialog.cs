@@ -1,4 +1,4 @@
-using g = App.Strings.StringTable;
+using App.Strings;
 using SecureSendMail.Forms.Confimation.Interfaces;
 using SecureSendMail.Forms.ConfirmationMessage;
 using System;
@@ -27,7 +27,7 @@ namespace SecureSendMail.Forms.Confimation
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.ShowDialog();
@@ -37,7 +37,7 @@ namespace SecureSendMail.Forms.Confimation
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
             _form.SetMessageDetails();
         }
@@ -50,7 +50,7 @@ namespace SecureSendMail.Forms.Confimation
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.SendUnsafeEmail;
@@ -60,7 +60,7 @@ namespace SecureSendMail.Forms.Confimation
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.SendSecureEmail;

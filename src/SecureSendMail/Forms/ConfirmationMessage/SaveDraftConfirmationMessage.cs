@@ -1,5 +1,5 @@
 using Adapters;
-using g = App.Strings.StringTable;
+using App.Strings;
 using GaldeLixControls;
 using System;
 using System.Drawing;
@@ -47,7 +47,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         public SaveDraftConfirmationMessage()
         {
-            DiagnosticsLogger.LogInfo(g.CachedString2());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString2());
 
             InitializeComponent();
 
@@ -76,7 +76,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         private void SaveDraftButton_Click(object sender, EventArgs e)
         {
-            DiagnosticsLogger.LogInfo(g.CachedString3());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString3());
             // Yes closes the mail and saves the draft.
             AbandonClose = false;
             SaveDraft = true;
@@ -85,7 +85,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         private void DontSaveButton_Click(object sender, EventArgs e)
         {
-            DiagnosticsLogger.LogInfo(g.CachedString4());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString4());
             // No closes the mail without saving.
             AbandonClose = false;
             SaveDraft = false;
@@ -94,7 +94,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
-            DiagnosticsLogger.LogInfo(g.CachedString5());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString5());
             // Cancel keeps the mail open; SaveDraft stays true, matching the defaults.
             AbandonClose = true;
             SaveDraft = true;
@@ -137,7 +137,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.labelMessage.ForeColor = Color.FromArgb(17, 83, 142);
             this.labelMessage.Location = new Point(0, 0);
             this.labelMessage.Margin = new Padding(4, 0, 4, 0);
-            this.labelMessage.Name = g.CachedString6();
+            this.labelMessage.Name = StringTable.CachedString6();
             this.labelMessage.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.labelMessage.Size = new Size(380, 28);
             this.labelMessage.TabIndex = 1;
@@ -155,7 +155,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.saveDraftButton.Location = new Point(20, 150);
             this.saveDraftButton.MaximumSize = new Size(100, 35);
             this.saveDraftButton.MinimumSize = new Size(100, 35);
-            this.saveDraftButton.Name = g.CachedString7();
+            this.saveDraftButton.Name = StringTable.CachedString7();
             this.saveDraftButton.Size = new Size(100, 35);
             this.saveDraftButton.TabIndex = 1;
             this.saveDraftButton.TextColor = Color.White;
@@ -174,7 +174,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.dontSaveButton.Location = new Point(150, 150);
             this.dontSaveButton.MaximumSize = new Size(100, 35);
             this.dontSaveButton.MinimumSize = new Size(100, 35);
-            this.dontSaveButton.Name = g.CachedString8();
+            this.dontSaveButton.Name = StringTable.CachedString8();
             this.dontSaveButton.Size = new Size(100, 35);
             this.dontSaveButton.TabIndex = 2;
             this.dontSaveButton.TextColor = Color.White;
@@ -193,7 +193,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.cancelButton.Location = new Point(280, 150);
             this.cancelButton.MaximumSize = new Size(100, 35);
             this.cancelButton.MinimumSize = new Size(100, 35);
-            this.cancelButton.Name = g.CachedString9();
+            this.cancelButton.Name = StringTable.CachedString9();
             this.cancelButton.Size = new Size(100, 35);
             this.cancelButton.TabIndex = 3;
             this.cancelButton.TextColor = Color.FromArgb(17, 83, 142);
@@ -205,7 +205,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.pictureBoxWarning.Location = new Point(180, 45);
             this.pictureBoxWarning.MaximumSize = new Size(40, 40);
             this.pictureBoxWarning.MinimumSize = new Size(40, 40);
-            this.pictureBoxWarning.Name = g.CachedString10();
+            this.pictureBoxWarning.Name = StringTable.CachedString10();
             this.pictureBoxWarning.Size = new Size(40, 40);
             this.pictureBoxWarning.SizeMode = PictureBoxSizeMode.StretchImage;
             this.pictureBoxWarning.TabIndex = 5;
@@ -215,14 +215,14 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             //
             this.panelMessage.Controls.Add(this.labelMessage);
             this.panelMessage.Location = new Point(9, 105);
-            this.panelMessage.Name = g.CachedString11();
+            this.panelMessage.Name = StringTable.CachedString11();
             this.panelMessage.Size = new Size(380, 28);
             this.panelMessage.TabIndex = 6;
             //
             // hiddenFocusButton
             //
             this.hiddenFocusButton.Location = new Point(-100, -100);
-            this.hiddenFocusButton.Name = g.CachedString12();
+            this.hiddenFocusButton.Name = StringTable.CachedString12();
             this.hiddenFocusButton.Size = new Size(1, 1);
             this.hiddenFocusButton.TabIndex = 0;
             this.hiddenFocusButton.UseVisualStyleBackColor = true;
@@ -242,7 +242,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.Controls.Add(this.dontSaveButton);
             this.MaximumSize = new Size(400, 199);
             this.MinimumSize = new Size(400, 199);
-            this.Name = g.CachedString13();
+            this.Name = StringTable.CachedString13();
             this.Padding = new Padding(9);
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterParent;

@@ -1,5 +1,5 @@
 using Adapters;
-using g = App.Strings.StringTable;
+using App.Strings;
 using SecureSendMail.Forms.Domain.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -35,7 +35,7 @@ namespace SecureSendMail.Forms.Domain
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.ConsumeConfirmed();
@@ -49,7 +49,7 @@ namespace SecureSendMail.Forms.Domain
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
             _form.ShowDomains(mailList, domainBookUrl);
         }
@@ -58,7 +58,7 @@ namespace SecureSendMail.Forms.Domain
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.ShowDialog();

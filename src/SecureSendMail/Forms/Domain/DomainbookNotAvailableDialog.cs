@@ -1,4 +1,4 @@
-using g = App.Strings.StringTable;
+using App.Strings;
 using SecureSendMail.Forms.Domain.Interfaces;
 using System;
 using System.Windows.Forms;
@@ -31,7 +31,7 @@ namespace SecureSendMail.Forms.Domain
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
             _form.SetMessageDetails();
         }
@@ -40,7 +40,7 @@ namespace SecureSendMail.Forms.Domain
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.ShowDialog();

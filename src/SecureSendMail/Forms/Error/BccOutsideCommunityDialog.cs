@@ -1,4 +1,4 @@
-using g = App.Strings.StringTable;
+using App.Strings;
 using SecureSendMail.Forms.Error.Interfaces;
 using SecureSendMail.Forms.ErrorDialogs;
 using System;
@@ -30,7 +30,7 @@ namespace SecureSendMail.Forms.Error
         {
             if (_form == null)
             {
-                throw new ArgumentNullException(g.CachedString247());
+                throw new ArgumentNullException(StringTable.CachedString247());
             }
 
             return _form.ShowDialog();

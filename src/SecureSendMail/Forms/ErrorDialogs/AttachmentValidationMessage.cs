@@ -1,4 +1,4 @@
-using g = App.Strings.StringTable;
+using App.Strings;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -28,7 +28,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
         /// </summary>
         public AttachmentValidationMessage(List<string> invalidAttachments, bool isValidSize)
         {
-            DiagnosticsLogger.LogInfo(g.CachedString14());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString14());
 
             InitializeComponent();
 
@@ -38,7 +38,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             }
             else
             {
-                labelMessage.Text = Properties.Resources.MaximumAttachementSizeTextCombined + g.CachedString15() + Properties.Resources.AttachmentValidatorBodyTextCombined;
+                labelMessage.Text = Properties.Resources.MaximumAttachementSizeTextCombined + StringTable.CachedString15() + Properties.Resources.AttachmentValidatorBodyTextCombined;
             }
 
             buttonOK.Text = Properties.Resources.OkButton;
@@ -62,7 +62,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
 
         private void OnClosed(object source, FormClosedEventArgs e)
         {
-            DiagnosticsLogger.LogInfo(g.CachedString16());
+            DiagnosticsLogger.LogInfo(StringTable.CachedString16());
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
         /// </summary>
         private void AddAttachmentToList(List<string> subSet)
         {
-            this.attachmentListView.Columns.Add(g.CachedString17());
+            this.attachmentListView.Columns.Add(StringTable.CachedString17());
             // The column width leaves room for a vertical scroll bar plus a small margin. For
             // example, with a list 380 wide and a 17-pixel scroll bar, the column is 380 - 4 - 17
             // = 359, so no horizontal bar appears.
@@ -117,7 +117,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.labelMessage.ImageAlign = ContentAlignment.MiddleLeft;
             this.labelMessage.Location = new Point(0, 0);
             this.labelMessage.Margin = new Padding(4, 0, 4, 0);
-            this.labelMessage.Name = g.CachedString6();
+            this.labelMessage.Name = StringTable.CachedString6();
             this.labelMessage.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.labelMessage.Size = new Size(380, 130);
             this.labelMessage.TabIndex = 1;
@@ -136,7 +136,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.buttonOK.Margin = new Padding(0);
             this.buttonOK.MaximumSize = new Size(100, 35);
             this.buttonOK.MinimumSize = new Size(100, 35);
-            this.buttonOK.Name = g.CachedString18();
+            this.buttonOK.Name = StringTable.CachedString18();
             this.buttonOK.Size = new Size(100, 35);
             this.buttonOK.TabIndex = 1;
             this.buttonOK.TextColor = Color.White;
@@ -153,7 +153,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.attachmentListView.Margin = new Padding(0);
             this.attachmentListView.MaximumSize = new Size(380, 75);
             this.attachmentListView.MinimumSize = new Size(380, 75);
-            this.attachmentListView.Name = g.CachedString19();
+            this.attachmentListView.Name = StringTable.CachedString19();
             this.attachmentListView.Size = new Size(380, 75);
             this.attachmentListView.TabIndex = 5;
             this.attachmentListView.TabStop = false;
@@ -166,7 +166,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.pictureBoxWarning.Margin = new Padding(0);
             this.pictureBoxWarning.MaximumSize = new Size(40, 40);
             this.pictureBoxWarning.MinimumSize = new Size(40, 40);
-            this.pictureBoxWarning.Name = g.CachedString20();
+            this.pictureBoxWarning.Name = StringTable.CachedString20();
             this.pictureBoxWarning.Size = new Size(40, 40);
             this.pictureBoxWarning.TabIndex = 0;
             this.pictureBoxWarning.TabStop = false;
@@ -176,14 +176,14 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.panelMessage.Controls.Add(this.labelMessage);
             this.panelMessage.Location = new Point(10, 91);
             this.panelMessage.Margin = new Padding(0);
-            this.panelMessage.Name = g.CachedString11();
+            this.panelMessage.Name = StringTable.CachedString11();
             this.panelMessage.Size = new Size(380, 130);
             this.panelMessage.TabIndex = 6;
             //
             // hiddenFocusButton
             //
             this.hiddenFocusButton.Location = new Point(-100, -100);
-            this.hiddenFocusButton.Name = g.CachedString12();
+            this.hiddenFocusButton.Name = StringTable.CachedString12();
             this.hiddenFocusButton.Size = new Size(1, 1);
             this.hiddenFocusButton.TabIndex = 0;
             this.hiddenFocusButton.UseVisualStyleBackColor = true;
@@ -203,7 +203,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             this.Margin = new Padding(3, 4, 3, 4);
             this.MaximumSize = new Size(400, 335);
             this.MinimumSize = new Size(400, 335);
-            this.Name = g.CachedString21();
+            this.Name = StringTable.CachedString21();
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Controls.SetChildIndex(this.buttonOK, 0);
