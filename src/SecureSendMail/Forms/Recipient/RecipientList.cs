@@ -253,7 +253,7 @@ namespace SecureSendMail.Forms.Recipient
             recipientGrid.AutoResizeColumns();
 
             // Delete and undo clicks
-            recipientGrid.CellClick += XButton_Click;
+            recipientGrid.CellClick += RecipientGridOnCellClick;
 
             // A single click on the phone cell opens the editor straight away.
             recipientGrid.EditMode = DataGridViewEditMode.EditOnEnter;
@@ -341,7 +341,7 @@ namespace SecureSendMail.Forms.Recipient
             }
         }
 
-        private void XButton_Clicked(object o, EventArgs eventArgs)
+        private void XButton_Clicked(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
@@ -357,18 +357,18 @@ namespace SecureSendMail.Forms.Recipient
         private void AdjustErrorIconPositions()
         {
             // Calculate the position for the error icon based on the measured text size
-            var warningLabelSize = TextRenderer.MeasureText(NTABanner.Text, NTABanner.Font);
-            var messageLabelSize = TextRenderer.MeasureText(warningLabel.Text, warningLabel.Font);
+            var bannerTextSize = TextRenderer.MeasureText(NTABanner.Text, NTABanner.Font);
+            var warningTextSize = TextRenderer.MeasureText(warningLabel.Text, warningLabel.Font);
 
             // The left margin (Width - banner width) / 2, plus half the banner width, gives the
             // banner's centre. Adding half the text width moves the icon just right of the centred
             // text. For example, with a width of 500, a banner of 480 and text 200 wide: 10 + 240
             // + 100 = 350.
             infoIcon.Location = new Point(
-                (Width - NTABanner.Width) / 2 + NTABanner.Width / 2 + warningLabelSize.Width / 2, infoIcon.Location.Y);
+                (Width - NTABanner.Width) / 2 + NTABanner.Width / 2 + bannerTextSize.Width / 2, infoIcon.Location.Y);
 
             errorIcon.Location = new Point(
-                (Width - warningLabel.Width) / 2 + warningLabel.Width / 2 + messageLabelSize.Width / 2,
+                (Width - warningLabel.Width) / 2 + warningLabel.Width / 2 + warningTextSize.Width / 2,
                 errorIcon.Location.Y);
         }
 
@@ -497,7 +497,7 @@ namespace SecureSendMail.Forms.Recipient
             }
         }
 
-        private void XButton_Click(object sender, DataGridViewCellEventArgs e)
+        private void RecipientGridOnCellClick(object sender, DataGridViewCellEventArgs e)
         {
             // The delete and undo cells act as buttons. Clicks on headers do nothing.
             if (e.RowIndex == recipientGrid.NewRowIndex || e.RowIndex < 0) return;
@@ -552,22 +552,22 @@ namespace SecureSendMail.Forms.Recipient
         private void PhoneNumberCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             //Grab the phone cell
-            var pc = recipientGrid.Rows[e.RowIndex].Cells[StringTable.CachedString185()].Value;
+            var phoneCellValue = recipientGrid.Rows[e.RowIndex].Cells[StringTable.CachedString185()].Value;
 
-            if (pc != null)
+            if (phoneCellValue != null)
             {
                 //Grab the input value
-                var pn = recipientGrid.Rows[e.RowIndex].Cells[StringTable.CachedString185()].Value
+                var phoneNumber = recipientGrid.Rows[e.RowIndex].Cells[StringTable.CachedString185()].Value
                     .ToString();
 
-                if (RegistryKeyUtils.AddinType == PhoneRequirement.YES && string.IsNullOrEmpty(pn))
+                if (RegistryKeyUtils.AddinType == PhoneRequirement.YES && string.IsNullOrEmpty(phoneNumber))
                 {
                     RecipientBindingList[e.RowIndex].IsValid = false;
                     return;
                 }
 
                 //If the input value is not empty, and not a valid phone number, it's false
-                if (!string.IsNullOrEmpty(pn) && !_phoneNumberValidator.IsPhoneNumber(pn))
+                if (!string.IsNullOrEmpty(phoneNumber) && !_phoneNumberValidator.IsPhoneNumber(phoneNumber))
                 {
                     RecipientBindingList[e.RowIndex].IsValid = false;
                     return;
@@ -594,19 +594,19 @@ namespace SecureSendMail.Forms.Recipient
             {
                 // The validity of each row is set here from the bound values. This is the starting
                 // state before the user edits anything.
-                var pcEmptyCell = string.IsNullOrEmpty(row.Cells[StringTable.CachedString185()].Value.ToString());
-                var enumVal = row.Cells[StringTable.CachedString189()].Value.ToString();
+                var isPhoneCellEmpty = string.IsNullOrEmpty(row.Cells[StringTable.CachedString185()].Value.ToString());
+                var ntaMark = row.Cells[StringTable.CachedString189()].Value.ToString();
 
                 
                 if (RegistryKeyUtils.AddinType == PhoneRequirement.YES)
                 {
-                    if (!pcEmptyCell && _phoneNumberValidator.IsPhoneNumber(row.Cells[StringTable.CachedString185()].Value
+                    if (!isPhoneCellEmpty && _phoneNumberValidator.IsPhoneNumber(row.Cells[StringTable.CachedString185()].Value
                         .ToString()))
                     {
                         RecipientBindingList[row.Index].IsValid = true;
                     }
-                    else if (pcEmptyCell &&
-                             String.Equals(enumVal, ((int)RecipientListNtaEnums.IsNTACompliantPhoneRequired).ToString()) && _senderNtaCompliant)
+                    else if (isPhoneCellEmpty &&
+                             String.Equals(ntaMark, ((int)RecipientListNtaEnums.IsNTACompliantPhoneRequired).ToString()) && _senderNtaCompliant)
                     {
                         RecipientBindingList[row.Index].IsValid = true;
                     }
@@ -622,31 +622,31 @@ namespace SecureSendMail.Forms.Recipient
                     RecipientBindingList.IsValid = true;
                 }
 
-                var cbc = (DataGridViewImageCell)row.Cells[StringTable.CachedString190()];
+                var ntaIconCell = (DataGridViewImageCell)row.Cells[StringTable.CachedString190()];
 
                 // The no-phone-required state gets the non-compliant icon, and its tooltip is then
                 // replaced by the next check.
-                if (String.Equals(enumVal, ((int)RecipientListNtaEnums.IsNTANon_Compliant).ToString()) ||
-                	String.Equals(enumVal, ((int)RecipientListNtaEnums.IsNTACompliantNoPhoneRequired).ToString()))
+                if (String.Equals(ntaMark, ((int)RecipientListNtaEnums.IsNTANon_Compliant).ToString()) ||
+                	String.Equals(ntaMark, ((int)RecipientListNtaEnums.IsNTACompliantNoPhoneRequired).ToString()))
                 {
-                    cbc.Value = Resources.SecureSendRibbon.NTANonCompliantIcon;
-                    cbc.ToolTipText = Properties.Resources.RecipientNotNTACompliantHoverText;
+                    ntaIconCell.Value = Resources.SecureSendRibbon.NTANonCompliantIcon;
+                    ntaIconCell.ToolTipText = Properties.Resources.RecipientNotNTACompliantHoverText;
                 }
 
-                if (String.Equals(enumVal, ((int)RecipientListNtaEnums.IsNTACompliantNoPhoneRequired).ToString()))
+                if (String.Equals(ntaMark, ((int)RecipientListNtaEnums.IsNTACompliantNoPhoneRequired).ToString()))
                 {
-                    cbc.ToolTipText = StringTable.CachedString195();
+                    ntaIconCell.ToolTipText = StringTable.CachedString195();
                 }
-                else if (String.Equals(enumVal,
+                else if (String.Equals(ntaMark,
                     ((int)RecipientListNtaEnums.IsNTACompliantPhoneRequired).ToString()))
                 {
-                    cbc.Value = Resources.SecureSendRibbon.NTACompliantIcon;
-                    cbc.ToolTipText = Properties.Resources.RecipientNTACompliantHoverText;
+                    ntaIconCell.Value = Resources.SecureSendRibbon.NTACompliantIcon;
+                    ntaIconCell.ToolTipText = Properties.Resources.RecipientNTACompliantHoverText;
                 }
-                else if (String.Equals(enumVal, ((int)RecipientListNtaEnums.NTAError).ToString()))
+                else if (String.Equals(ntaMark, ((int)RecipientListNtaEnums.NTAError).ToString()))
                 {
-                    cbc.Value = Resources.SecureSendRibbon.NTAErrorIcon;
-                    cbc.ToolTipText = Properties.Resources.NTAUnvailableHoverText;
+                    ntaIconCell.Value = Resources.SecureSendRibbon.NTAErrorIcon;
+                    ntaIconCell.ToolTipText = Properties.Resources.NTAUnvailableHoverText;
                 }
             }
 
