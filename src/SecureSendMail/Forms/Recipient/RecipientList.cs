@@ -115,14 +115,14 @@ namespace SecureSendMail.Forms.Recipient
                     collectivelyTextLabel.Text = phoneHint;
                 }
             } else {
-                NTABanner.Text = RecipientBindingList.Any(item => item.IsNtaCompliant == 2)
+                NTABanner.Text = RecipientBindingList.Any(item => item.IsNtaCompliant == (int)RecipientListNtaEnums.NTAError)
                     ? Properties.Resources.NTABannerUnavailableText
                     : Properties.Resources.NTABannerNCompliantText;
 
                 NTABanner.BackColor = Color.FromArgb(255, 224, 192);
 
                 // The info icon is shown only when no recipient reports the error state 2.
-                if (RecipientBindingList.Any(item => item.IsNtaCompliant == 2))
+                if (RecipientBindingList.Any(item => item.IsNtaCompliant == (int)RecipientListNtaEnums.NTAError))
                 {
                     NTABanner.Text = Properties.Resources.NTABannerUnavailableText;
                     
