@@ -138,22 +138,19 @@ namespace SecureSendMail.Forms.Form
         public DialogResult AskForConfirmation(string messageText)
         {
             _formMessageBoxDialog.Initialize(messageText, MessageBoxKind.GREEN_ICO, true, false);
-            var result = _formMessageBoxDialog.ShowDialog();
-            return result;
+            return _formMessageBoxDialog.ShowDialog();
         }
 
         public DialogResult AskForConfirmation(string messageText, MessageBoxKind type)
         {
             _formMessageBoxDialog.Initialize(messageText, type, true, false);
-            var result = _formMessageBoxDialog.ShowDialog();
-            return result;
+            return _formMessageBoxDialog.ShowDialog();
         }
 
         public DialogResult AskForConfirmationLarge(string messageText, MessageBoxKind type)
         {
             _formMessageBoxLargeDialog.Initialize(messageText, type, true);
-            var result = _formMessageBoxLargeDialog.ShowDialog();
-            return result;
+            return _formMessageBoxLargeDialog.ShowDialog();
         }
     }
 }

@@ -34,7 +34,6 @@ namespace SecureSendMail.Forms.Recipient
         protected override void SetItem(int index, DataGridViewRecipientItem item)
         {
             var oldItem = Items[index];
-            var newItem = item;
             // The incoming row inherits OldPhoneNumber from the row it replaces, and subscribers
             // see the new item already carrying that value.
             item.OldPhoneNumber = oldItem.OldPhoneNumber;
@@ -42,7 +41,7 @@ namespace SecureSendMail.Forms.Recipient
             {
                 // Subscribers run before the base replacement, so Items[index] still holds the old
                 // row during the callback.
-                myRecipientOldNew(oldItem, newItem);
+                myRecipientOldNew(oldItem, item);
             }
             base.SetItem(index, item);
         }

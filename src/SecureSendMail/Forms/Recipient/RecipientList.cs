@@ -103,16 +103,14 @@ namespace SecureSendMail.Forms.Recipient
                 // Info text
                 if (RecipientBindingList.Count(item => item.IsInDomain == false) == 1)
                 {
-                    var phoneHint = RegistryKeyUtils.AddinType == PhoneRequirement.NO
+                    collectivelyTextLabel.Text = RegistryKeyUtils.AddinType == PhoneRequirement.NO
                         ? Properties.Resources.PhoneOptionalSingularNTACompliant
                         : Properties.Resources.PhoneMandatorySingularNTACompliant;
-                    collectivelyTextLabel.Text = phoneHint;
                 } else {
                     var nonDomainCount = RecipientBindingList.Count(item => item.IsInDomain == false);
-                    var phoneHint = RegistryKeyUtils.AddinType == PhoneRequirement.NO
+                    collectivelyTextLabel.Text = RegistryKeyUtils.AddinType == PhoneRequirement.NO
                         ? string.Format(Properties.Resources.PhoneOptionalMultipleNTACompliant, nonDomainCount)
                         : string.Format(Properties.Resources.PhoneMandatoryMultipleNTACompliant, nonDomainCount);
-                    collectivelyTextLabel.Text = phoneHint;
                 }
             } else {
                 NTABanner.Text = RecipientBindingList.Any(item => item.IsNtaCompliant == (int)RecipientListNtaEnums.NTAError)
@@ -157,8 +155,7 @@ namespace SecureSendMail.Forms.Recipient
             // binding already update the OK button and warnings.
             RecipientBindingList.PropertyChanged += RecipientBindingListChangedOnPropertyChanged;
 
-            var bindingSource1 = new BindingSource(RecipientBindingList, null);
-            recipientGrid.DataSource = bindingSource1;
+            recipientGrid.DataSource = new BindingSource(RecipientBindingList, null);
 
             RecipientBindingList.myRecipientOldNew += RecipientBindingListOnMyRecipientOldNew;
 
@@ -582,8 +579,7 @@ namespace SecureSendMail.Forms.Recipient
         {
             // All() returns true for an empty list, so OK becomes enabled once every recipient has
             // been removed.
-            var areValid = RecipientBindingList.All(item => item.IsValid);
-            return areValid;
+            return RecipientBindingList.All(item => item.IsValid);
         }
 
         //Runs when the data binding is complete
