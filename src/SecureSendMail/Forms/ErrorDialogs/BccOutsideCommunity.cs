@@ -98,8 +98,8 @@ namespace SecureSendMail.Forms.ErrorDialogs
         private void BtnInfo_MouseLeave(object sender, EventArgs e)
         {
             // Sender is always btnInfo here, as these handlers are attached only to that button.
-            var c = (Control)sender;
-            ToolTip.Hide(c);
+            var control = (Control)sender;
+            ToolTip.Hide(control);
         }
 
         #endregion
@@ -117,14 +117,14 @@ namespace SecureSendMail.Forms.ErrorDialogs
 
         private void BtnInfo_MouseHover(object sender, EventArgs e)
         {
-            var c = (Control)sender;
+            var control = (Control)sender;
             // The resource text takes one format argument, a line break; the offset places the tip
             // below and right of the button.
             ToolTip.Show(
                 string.Format(
                     SecureSendMail.Properties.Resources.BccOutsideCommunityError_InfoHoverButton,
                     Environment.NewLine),
-                c,
+                control,
                 new System.Drawing.Point(55, 35));
         }
 
