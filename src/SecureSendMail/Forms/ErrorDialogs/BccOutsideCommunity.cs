@@ -45,7 +45,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
 
             Title = SecureSendMail.Properties.Resources.PopUpHeaderText;
             pbWarningIcon.SizeMode = PictureBoxSizeMode.StretchImage;
-            pbWarningIcon.Image = (System.Drawing.Image)Resources.SecureSendRibbon.WarningIcon;
+            pbWarningIcon.Image = Resources.SecureSendRibbon.WarningIcon;
             ToolTip.ToolTipIcon = ToolTipIcon.Info;
             // Centered here and again in SetMessageDetails; both run before a parent is known if
             // the dialog is built before showing.
