@@ -6,7 +6,7 @@ namespace SecureSendMail.Forms.AutoUpdate
 
         private global::GaldeLixControls.ZLabel MessageTextLabel;
         private global::GaldeLixControls.ZButton CancelButton;
-        private global::GaldeLixControls.ZButton TryAgainButton;
+        private global::GaldeLixControls.ZButton YesButton;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button focus;
 
@@ -25,7 +25,7 @@ namespace SecureSendMail.Forms.AutoUpdate
         {
             this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
             this.CancelButton = new global::GaldeLixControls.ZButton();
-            this.TryAgainButton = new global::GaldeLixControls.ZButton();
+            this.YesButton = new global::GaldeLixControls.ZButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.focus = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
@@ -63,25 +63,25 @@ namespace SecureSendMail.Forms.AutoUpdate
             this.CancelButton.UseVisualStyleBackColor = false;
             this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
-            // TryAgainButton
+            // YesButton
             // 
-            this.TryAgainButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.TryAgainButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.TryAgainButton.BorderColor = System.Drawing.Color.PaleVioletRed;
-            this.TryAgainButton.BorderRadius = 15;
-            this.TryAgainButton.BorderSize = 0;
-            this.TryAgainButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.TryAgainButton.ForeColor = System.Drawing.Color.White;
-            this.TryAgainButton.Location = new System.Drawing.Point(80, 113);
-            this.TryAgainButton.Margin = new System.Windows.Forms.Padding(4);
-            this.TryAgainButton.MaximumSize = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.MinimumSize = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.Name = global::App.Strings.StringTable.CachedString213();
-            this.TryAgainButton.Size = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.TabIndex = 1;
-            this.TryAgainButton.TextColor = System.Drawing.Color.White;
-            this.TryAgainButton.UseVisualStyleBackColor = true;
-            this.TryAgainButton.Click += new System.EventHandler(this.TryAgainButton_Click);
+            this.YesButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.YesButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.YesButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.YesButton.BorderRadius = 15;
+            this.YesButton.BorderSize = 0;
+            this.YesButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.YesButton.ForeColor = System.Drawing.Color.White;
+            this.YesButton.Location = new System.Drawing.Point(80, 113);
+            this.YesButton.Margin = new System.Windows.Forms.Padding(4);
+            this.YesButton.MaximumSize = new System.Drawing.Size(100, 35);
+            this.YesButton.MinimumSize = new System.Drawing.Size(100, 35);
+            this.YesButton.Name = global::App.Strings.StringTable.CachedString213();
+            this.YesButton.Size = new System.Drawing.Size(100, 35);
+            this.YesButton.TabIndex = 1;
+            this.YesButton.TextColor = System.Drawing.Color.White;
+            this.YesButton.UseVisualStyleBackColor = true;
+            this.YesButton.Click += new System.EventHandler(this.YesButton_Click);
             // 
             // panel1
             // 
@@ -101,14 +101,14 @@ namespace SecureSendMail.Forms.AutoUpdate
             // 
             // CheckForUpdateForm
             // 
-            this.AcceptButton = this.TryAgainButton;
+            this.AcceptButton = this.YesButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 155);
             this.CloseButtonDisplayStatus = true;
             this.Controls.Add(this.focus);
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.TryAgainButton);
+            this.Controls.Add(this.YesButton);
             this.Controls.Add(this.CancelButton);
             this.Margin = new System.Windows.Forms.Padding(2, 4, 2, 4);
             this.MaximumSize = new System.Drawing.Size(400, 155);
@@ -118,7 +118,7 @@ namespace SecureSendMail.Forms.AutoUpdate
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Controls.SetChildIndex(this.CancelButton, 0);
-            this.Controls.SetChildIndex(this.TryAgainButton, 0);
+            this.Controls.SetChildIndex(this.YesButton, 0);
             this.Controls.SetChildIndex(this.panel1, 0);
             this.Controls.SetChildIndex(this.focus, 0);
             this.panel1.ResumeLayout(false);

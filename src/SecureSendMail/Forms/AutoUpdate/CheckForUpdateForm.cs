@@ -24,7 +24,7 @@ namespace SecureSendMail.Forms.AutoUpdate
             Title = Properties.Resources.PopUpHeaderText;
             MessageTextLabel.Text = Properties.Resources.NewVersionText;
             CancelButton.Text = Properties.Resources.NoButton;
-            TryAgainButton.Text = Properties.Resources.YesButton;
+            YesButton.Text = Properties.Resources.YesButton;
             CenterToParent();
             FormClosed += CheckForUpdateForm_FormClosed;
             // Defaults to no update, so closing the window without a button click never starts an
@@ -37,7 +37,7 @@ namespace SecureSendMail.Forms.AutoUpdate
         {
             DiagnosticsLogger.LogInfo(StringTable.CachedString212());
         }
-        private void TryAgainButton_Click(object sender, EventArgs e)
+        private void YesButton_Click(object sender, EventArgs e)
         {
             UpdateSoftware = true;
             Close();

@@ -5,7 +5,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         private System.ComponentModel.IContainer components = null;
 
         private global::GaldeLixControls.ZLabel MessageTextLabel;
-        private global::GaldeLixControls.ZButton TryAgainButton;
+        private global::GaldeLixControls.ZButton SendStandardButton;
         private global::GaldeLixControls.ZButton CancelButton;               
         private System.Windows.Forms.PictureBox InfoImage;
         private System.Windows.Forms.Panel panel1;
@@ -24,7 +24,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         private void InitializeComponent()
         {
             this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
-            this.TryAgainButton = new global::GaldeLixControls.ZButton();
+            this.SendStandardButton = new global::GaldeLixControls.ZButton();
             this.CancelButton = new global::GaldeLixControls.ZButton();
             this.InfoImage = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -46,25 +46,25 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.MessageTextLabel.TabIndex = 2;
             this.MessageTextLabel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // TryAgainButton
+            // SendStandardButton
             // 
-            this.TryAgainButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.TryAgainButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.TryAgainButton.BorderColor = System.Drawing.Color.PaleVioletRed;
-            this.TryAgainButton.BorderRadius = 15;
-            this.TryAgainButton.BorderSize = 0;
-            this.TryAgainButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.TryAgainButton.ForeColor = System.Drawing.Color.White;
-            this.TryAgainButton.Location = new System.Drawing.Point(80, 135);
-            this.TryAgainButton.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
-            this.TryAgainButton.MaximumSize = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.MinimumSize = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.Name = global::App.Strings.StringTable.CachedString209();
-            this.TryAgainButton.Size = new System.Drawing.Size(100, 35);
-            this.TryAgainButton.TabIndex = 1;
-            this.TryAgainButton.TextColor = System.Drawing.Color.White;
-            this.TryAgainButton.UseVisualStyleBackColor = true;
-            this.TryAgainButton.Click += new System.EventHandler(this.TryAgainButton_Click);
+            this.SendStandardButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.SendStandardButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.SendStandardButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.SendStandardButton.BorderRadius = 15;
+            this.SendStandardButton.BorderSize = 0;
+            this.SendStandardButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.SendStandardButton.ForeColor = System.Drawing.Color.White;
+            this.SendStandardButton.Location = new System.Drawing.Point(80, 135);
+            this.SendStandardButton.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
+            this.SendStandardButton.MaximumSize = new System.Drawing.Size(100, 35);
+            this.SendStandardButton.MinimumSize = new System.Drawing.Size(100, 35);
+            this.SendStandardButton.Name = global::App.Strings.StringTable.CachedString209();
+            this.SendStandardButton.Size = new System.Drawing.Size(100, 35);
+            this.SendStandardButton.TabIndex = 1;
+            this.SendStandardButton.TextColor = System.Drawing.Color.White;
+            this.SendStandardButton.UseVisualStyleBackColor = true;
+            this.SendStandardButton.Click += new System.EventHandler(this.SendStandardButton_Click);
             // 
             // CancelButton
             // 
@@ -115,7 +115,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             // 
             // SendUnsafeConfirmationMessage
             // 
-            this.AcceptButton = this.TryAgainButton;
+            this.AcceptButton = this.SendStandardButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 176);
@@ -124,7 +124,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.InfoImage);
             this.Controls.Add(this.CancelButton);
-            this.Controls.Add(this.TryAgainButton);
+            this.Controls.Add(this.SendStandardButton);
             this.Margin = new System.Windows.Forms.Padding(5, 4, 5, 4);
             this.MaximumSize = new System.Drawing.Size(400, 176);
             this.MinimumSize = new System.Drawing.Size(400, 176);
@@ -132,7 +132,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.Padding = new System.Windows.Forms.Padding(16, 14, 16, 14);
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Controls.SetChildIndex(this.TryAgainButton, 0);
+            this.Controls.SetChildIndex(this.SendStandardButton, 0);
             this.Controls.SetChildIndex(this.CancelButton, 0);
             this.Controls.SetChildIndex(this.InfoImage, 0);
             this.Controls.SetChildIndex(this.panel1, 0);

@@ -21,7 +21,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             InitializeComponent();
             Title = Properties.Resources.PopUpHeaderText;
             MessageTextLabel.Text = Properties.Resources.ClickSendStandardText;
-            TryAgainButton.Text = Properties.Resources.SendStandardText;
+            SendStandardButton.Text = Properties.Resources.SendStandardText;
             CancelButton.Text = Properties.Resources.CancelButton;
             InfoImage.Image = Resources.SecureSendRibbon.CheckIcon;
             InfoImage.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -51,7 +51,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             Close();
         }
 
-        private void TryAgainButton_Click(object sender, EventArgs e)
+        private void SendStandardButton_Click(object sender, EventArgs e)
         {
             CancelEmail = false;
             Close();
