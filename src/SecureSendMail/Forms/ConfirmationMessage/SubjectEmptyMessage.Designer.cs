@@ -5,8 +5,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         private System.ComponentModel.IContainer components = null;
 
         private global::GaldeLixControls.ZLabel MessageTextLabel;
-        private global::GaldeLixControls.ZButton SendAnywaysButton;
         private global::GaldeLixControls.ZButton DontSendButton;
+        private global::GaldeLixControls.ZButton SendAnywaysButton;
         private System.Windows.Forms.PictureBox WarningImage;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button focus;
@@ -25,8 +25,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         private void InitializeComponent()
         {
             this.MessageTextLabel = new global::GaldeLixControls.ZLabel();
-            this.SendAnywaysButton = new global::GaldeLixControls.ZButton();
             this.DontSendButton = new global::GaldeLixControls.ZButton();
+            this.SendAnywaysButton = new global::GaldeLixControls.ZButton();
             this.WarningImage = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.focus = new System.Windows.Forms.Button();
@@ -44,43 +44,43 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.MessageTextLabel.TabIndex = 2;
             this.MessageTextLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // SendAnywaysButton
-            // 
-            this.SendAnywaysButton.BackColor = System.Drawing.Color.White;
-            this.SendAnywaysButton.BackgroundColor = System.Drawing.Color.White;
-            this.SendAnywaysButton.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.SendAnywaysButton.BorderRadius = 15;
-            this.SendAnywaysButton.BorderSize = 2;
-            this.SendAnywaysButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.SendAnywaysButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.SendAnywaysButton.Location = new System.Drawing.Point(70, 137);
-            this.SendAnywaysButton.MaximumSize = new System.Drawing.Size(110, 35);
-            this.SendAnywaysButton.MinimumSize = new System.Drawing.Size(110, 35);
-            this.SendAnywaysButton.Name = global::App.Strings.StringTable.CachedString217();
-            this.SendAnywaysButton.Size = new System.Drawing.Size(110, 35);
-            this.SendAnywaysButton.TabIndex = 1;
-            this.SendAnywaysButton.TextColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.SendAnywaysButton.UseVisualStyleBackColor = false;
-            this.SendAnywaysButton.Click += new System.EventHandler(this.SendAnywaysButton_Click);
-            // 
             // DontSendButton
             // 
-            this.DontSendButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.DontSendButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.DontSendButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.DontSendButton.BackColor = System.Drawing.Color.White;
+            this.DontSendButton.BackgroundColor = System.Drawing.Color.White;
+            this.DontSendButton.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
             this.DontSendButton.BorderRadius = 15;
-            this.DontSendButton.BorderSize = 0;
+            this.DontSendButton.BorderSize = 2;
             this.DontSendButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.DontSendButton.ForeColor = System.Drawing.Color.White;
-            this.DontSendButton.Location = new System.Drawing.Point(220, 137);
+            this.DontSendButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.DontSendButton.Location = new System.Drawing.Point(70, 137);
             this.DontSendButton.MaximumSize = new System.Drawing.Size(110, 35);
             this.DontSendButton.MinimumSize = new System.Drawing.Size(110, 35);
-            this.DontSendButton.Name = global::App.Strings.StringTable.CachedString218();
+            this.DontSendButton.Name = global::App.Strings.StringTable.CachedString217();
             this.DontSendButton.Size = new System.Drawing.Size(110, 35);
             this.DontSendButton.TabIndex = 1;
-            this.DontSendButton.TextColor = System.Drawing.Color.White;
-            this.DontSendButton.UseVisualStyleBackColor = true;
+            this.DontSendButton.TextColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.DontSendButton.UseVisualStyleBackColor = false;
             this.DontSendButton.Click += new System.EventHandler(this.DontSendButton_Click);
+            // 
+            // SendAnywaysButton
+            // 
+            this.SendAnywaysButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.SendAnywaysButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.SendAnywaysButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.SendAnywaysButton.BorderRadius = 15;
+            this.SendAnywaysButton.BorderSize = 0;
+            this.SendAnywaysButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.SendAnywaysButton.ForeColor = System.Drawing.Color.White;
+            this.SendAnywaysButton.Location = new System.Drawing.Point(220, 137);
+            this.SendAnywaysButton.MaximumSize = new System.Drawing.Size(110, 35);
+            this.SendAnywaysButton.MinimumSize = new System.Drawing.Size(110, 35);
+            this.SendAnywaysButton.Name = global::App.Strings.StringTable.CachedString218();
+            this.SendAnywaysButton.Size = new System.Drawing.Size(110, 35);
+            this.SendAnywaysButton.TabIndex = 1;
+            this.SendAnywaysButton.TextColor = System.Drawing.Color.White;
+            this.SendAnywaysButton.UseVisualStyleBackColor = true;
+            this.SendAnywaysButton.Click += new System.EventHandler(this.SendAnywaysButton_Click);
             // 
             // WarningImage
             // 
@@ -110,7 +110,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             // 
             // SubjectEmptyMessage
             // 
-            this.AcceptButton = this.DontSendButton;
+            this.AcceptButton = this.SendAnywaysButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 176);
@@ -118,15 +118,15 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.Controls.Add(this.focus);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.WarningImage);
-            this.Controls.Add(this.DontSendButton);
             this.Controls.Add(this.SendAnywaysButton);
+            this.Controls.Add(this.DontSendButton);
             this.MaximumSize = new System.Drawing.Size(400, 176);
             this.MinimumSize = new System.Drawing.Size(400, 176);
             this.Name = global::App.Strings.StringTable.CachedString219();
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Controls.SetChildIndex(this.SendAnywaysButton, 0);
             this.Controls.SetChildIndex(this.DontSendButton, 0);
+            this.Controls.SetChildIndex(this.SendAnywaysButton, 0);
             this.Controls.SetChildIndex(this.WarningImage, 0);
             this.Controls.SetChildIndex(this.panel1, 0);
             this.Controls.SetChildIndex(this.focus, 0);

@@ -19,10 +19,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             InitializeComponent();
             Title = Properties.Resources.PopUpHeaderText;
             MessageTextLabel.Text = Properties.Resources.SubjectEmptyText;
-            // The two button texts are swapped relative to the control names, so each visible
-            // label matches the result its handler sets.
-            SendAnywaysButton.Text = Properties.Resources.DontSendButton;
-            DontSendButton.Text = Properties.Resources.SendAnywaysButton;
+            DontSendButton.Text = Properties.Resources.DontSendButton;
+            SendAnywaysButton.Text = Properties.Resources.SendAnywaysButton;
             WarningImage.SizeMode = PictureBoxSizeMode.StretchImage;
             WarningImage.Image = Resources.SecureSendRibbon.WarningIcon;
             FormClosed += SubjectEmptyMessage_FormClosed;
@@ -40,14 +38,14 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             CenterToParent();
         }
 
-        private void SendAnywaysButton_Click(object sender, EventArgs e)
+        private void DontSendButton_Click(object sender, EventArgs e)
         {
             // Cancel means the message is not sent; this is also what closing the window returns.
             DialogResult = DialogResult.Cancel;
             Close();
         }
 
-        private void DontSendButton_Click(object sender, EventArgs e)
+        private void SendAnywaysButton_Click(object sender, EventArgs e)
         {
             // Yes means send despite the empty subject; it is also the accept button, so Enter
             // sends.
