@@ -19,8 +19,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         #region Components
         private IContainer components;
         private GaldeLixControls.ZLabel zConfirmationMessageHederText;
-        private GaldeLixControls.ZButton zSendMessageButton;
-        private GaldeLixControls.ZButton zSendMessageStandardButton;
+        private GaldeLixControls.ZButton zSendStandardButton;
+        private GaldeLixControls.ZButton zSendSecureButton;
         private GaldeLixControls.ZButton zCancelButton;
         private PictureBox BackgroundPictureBox;
         private Panel zPanel1;
@@ -50,8 +50,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             InitializeComponent();
             Title = Properties.Resources.PopUpHeaderText;
             zConfirmationMessageHederText.Text = Properties.Resources.SendConfirmationMessageBodyText;
-            zSendMessageButton.Text = Properties.Resources.SendStandardText;
-            zSendMessageStandardButton.Text = Properties.Resources.SendWithDortabexText;
+            zSendStandardButton.Text = Properties.Resources.SendStandardText;
+            zSendSecureButton.Text = Properties.Resources.SendWithDortabexText;
             zCancelButton.Text = Properties.Resources.CancelButton;
             BackgroundPictureBox.Image = Resources.SecureSendRibbon.CheckIcon;
             BackgroundPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -76,15 +76,13 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             DiagnosticsLogger.LogInfo(StringTable.CachedString234());
         }
 
-        private void ZSendMessageButton_Click(object sender, EventArgs e)
+        private void ZSendStandardButton_Click(object sender, EventArgs e)
         {
-            // This button sets SendUnsafeEmail, while zSendMessageStandardButton sets
-            // SendSecureEmail. The two names run against the button captions.
             SendUnsafeEmail = true;
             Close();
         }
 
-        private void ZSendMessageStandardButton_Click(object sender, EventArgs e)
+        private void ZSendSecureButton_Click(object sender, EventArgs e)
         {
             SendSecureEmail = true;
             Close();
@@ -105,10 +103,10 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             {
                 return;
             }
-            zSendMessageButton.Hide();
+            zSendStandardButton.Hide();
 
             zConfirmationMessageHederText.Location = new Point(36, 22);
-            zSendMessageStandardButton.Location = new Point(227, 55);
+            zSendSecureButton.Location = new Point(227, 55);
             zCancelButton.Location = new Point(78, 55);
         }
 
@@ -124,8 +122,8 @@ namespace SecureSendMail.Forms.ConfirmationMessage
         private void InitializeComponent()
         {
             this.zConfirmationMessageHederText = new GaldeLixControls.ZLabel();
-            this.zSendMessageButton = new GaldeLixControls.ZButton();
-            this.zSendMessageStandardButton = new GaldeLixControls.ZButton();
+            this.zSendStandardButton = new GaldeLixControls.ZButton();
+            this.zSendSecureButton = new GaldeLixControls.ZButton();
             this.zCancelButton = new GaldeLixControls.ZButton();
             this.BackgroundPictureBox = new System.Windows.Forms.PictureBox();
             this.zPanel1 = new System.Windows.Forms.Panel();
@@ -146,43 +144,43 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.zConfirmationMessageHederText.TabIndex = 1;
             this.zConfirmationMessageHederText.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // zSendMessageButton
+            // zSendStandardButton
             // 
-            this.zSendMessageButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.zSendMessageButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.zSendMessageButton.BorderColor = System.Drawing.Color.PaleVioletRed;
-            this.zSendMessageButton.BorderRadius = 15;
-            this.zSendMessageButton.BorderSize = 0;
-            this.zSendMessageButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.zSendMessageButton.ForeColor = System.Drawing.Color.White;
-            this.zSendMessageButton.Location = new System.Drawing.Point(150, 150);
-            this.zSendMessageButton.MaximumSize = new System.Drawing.Size(100, 35);
-            this.zSendMessageButton.MinimumSize = new System.Drawing.Size(100, 35);
-            this.zSendMessageButton.Name = "zSendMessageButton";
-            this.zSendMessageButton.Size = new System.Drawing.Size(100, 35);
-            this.zSendMessageButton.TabIndex = 2;
-            this.zSendMessageButton.TextColor = System.Drawing.Color.White;
-            this.zSendMessageButton.UseVisualStyleBackColor = true;
-            this.zSendMessageButton.Click += new System.EventHandler(this.ZSendMessageButton_Click);
+            this.zSendStandardButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.zSendStandardButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.zSendStandardButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.zSendStandardButton.BorderRadius = 15;
+            this.zSendStandardButton.BorderSize = 0;
+            this.zSendStandardButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.zSendStandardButton.ForeColor = System.Drawing.Color.White;
+            this.zSendStandardButton.Location = new System.Drawing.Point(150, 150);
+            this.zSendStandardButton.MaximumSize = new System.Drawing.Size(100, 35);
+            this.zSendStandardButton.MinimumSize = new System.Drawing.Size(100, 35);
+            this.zSendStandardButton.Name = "zSendMessageButton";
+            this.zSendStandardButton.Size = new System.Drawing.Size(100, 35);
+            this.zSendStandardButton.TabIndex = 2;
+            this.zSendStandardButton.TextColor = System.Drawing.Color.White;
+            this.zSendStandardButton.UseVisualStyleBackColor = true;
+            this.zSendStandardButton.Click += new System.EventHandler(this.ZSendStandardButton_Click);
             // 
-            // zSendMessageStandardButton
+            // zSendSecureButton
             // 
-            this.zSendMessageStandardButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.zSendMessageStandardButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
-            this.zSendMessageStandardButton.BorderColor = System.Drawing.Color.PaleVioletRed;
-            this.zSendMessageStandardButton.BorderRadius = 15;
-            this.zSendMessageStandardButton.BorderSize = 0;
-            this.zSendMessageStandardButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.zSendMessageStandardButton.ForeColor = System.Drawing.Color.White;
-            this.zSendMessageStandardButton.Location = new System.Drawing.Point(280, 150);
-            this.zSendMessageStandardButton.MaximumSize = new System.Drawing.Size(100, 35);
-            this.zSendMessageStandardButton.MinimumSize = new System.Drawing.Size(100, 35);
-            this.zSendMessageStandardButton.Name = "zSendMessageStandardButton";
-            this.zSendMessageStandardButton.Size = new System.Drawing.Size(100, 35);
-            this.zSendMessageStandardButton.TabIndex = 1;
-            this.zSendMessageStandardButton.TextColor = System.Drawing.Color.White;
-            this.zSendMessageStandardButton.UseVisualStyleBackColor = true;
-            this.zSendMessageStandardButton.Click += new System.EventHandler(this.ZSendMessageStandardButton_Click);
+            this.zSendSecureButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.zSendSecureButton.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(83)))), ((int)(((byte)(142)))));
+            this.zSendSecureButton.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.zSendSecureButton.BorderRadius = 15;
+            this.zSendSecureButton.BorderSize = 0;
+            this.zSendSecureButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.zSendSecureButton.ForeColor = System.Drawing.Color.White;
+            this.zSendSecureButton.Location = new System.Drawing.Point(280, 150);
+            this.zSendSecureButton.MaximumSize = new System.Drawing.Size(100, 35);
+            this.zSendSecureButton.MinimumSize = new System.Drawing.Size(100, 35);
+            this.zSendSecureButton.Name = "zSendMessageStandardButton";
+            this.zSendSecureButton.Size = new System.Drawing.Size(100, 35);
+            this.zSendSecureButton.TabIndex = 1;
+            this.zSendSecureButton.TextColor = System.Drawing.Color.White;
+            this.zSendSecureButton.UseVisualStyleBackColor = true;
+            this.zSendSecureButton.Click += new System.EventHandler(this.ZSendSecureButton_Click);
             // 
             // zCancelButton
             // 
@@ -232,7 +230,7 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             // 
             // SendConfirmationMessage
             // 
-            this.AcceptButton = this.zSendMessageStandardButton;
+            this.AcceptButton = this.zSendSecureButton;
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(400, 199);
@@ -241,16 +239,16 @@ namespace SecureSendMail.Forms.ConfirmationMessage
             this.Controls.Add(this.zPanel1);
             this.Controls.Add(this.BackgroundPictureBox);
             this.Controls.Add(this.zCancelButton);
-            this.Controls.Add(this.zSendMessageStandardButton);
-            this.Controls.Add(this.zSendMessageButton);
+            this.Controls.Add(this.zSendSecureButton);
+            this.Controls.Add(this.zSendStandardButton);
             this.MaximumSize = new System.Drawing.Size(400, 199);
             this.MinimumSize = new System.Drawing.Size(400, 199);
             this.Name = "SendConfirmationMessage";
             this.Padding = new System.Windows.Forms.Padding(9);
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Controls.SetChildIndex(this.zSendMessageButton, 0);
-            this.Controls.SetChildIndex(this.zSendMessageStandardButton, 0);
+            this.Controls.SetChildIndex(this.zSendStandardButton, 0);
+            this.Controls.SetChildIndex(this.zSendSecureButton, 0);
             this.Controls.SetChildIndex(this.zCancelButton, 0);
             this.Controls.SetChildIndex(this.BackgroundPictureBox, 0);
             this.Controls.SetChildIndex(this.zPanel1, 0);
