@@ -68,7 +68,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
         /// <summary>
         /// A single column with no header; each string becomes one list row.
         /// </summary>
-        private void AddAttachmentToList(List<string> subSet)
+        private void AddAttachmentToList(List<string> invalidAttachments)
         {
             this.attachmentListView.Columns.Add(StringTable.CachedString17());
             // The column width leaves room for a vertical scroll bar plus a small margin. For
@@ -76,7 +76,7 @@ namespace SecureSendMail.Forms.ErrorDialogs
             // = 359, so no horizontal bar appears.
             this.attachmentListView.Columns[0].Width = attachmentListView.Width - 4 - SystemInformation.VerticalScrollBarWidth;
             this.attachmentListView.HeaderStyle = ColumnHeaderStyle.None;
-            this.attachmentListView.Items.AddRange(subSet.Select(x => new ListViewItem(x)).ToArray());
+            this.attachmentListView.Items.AddRange(invalidAttachments.Select(x => new ListViewItem(x)).ToArray());
         }
 
         private void ButtonOk_Click(object sender, EventArgs e)
