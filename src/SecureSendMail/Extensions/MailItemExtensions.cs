@@ -1,6 +1,6 @@
 using Adapters;
 using Autofac;
-using g = App.Strings.StringTable;
+using App.Strings;
 using Microsoft.Office.Interop.Outlook;
 using SecureSendMail.Utils.Interfaces;
 using System;
@@ -19,13 +19,13 @@ namespace SecureSendMail.Extensions
             {
                 var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
 
-                _mailItemUtils.SetCustomProperty(mailItem, g.CachedString0(), sendType);
+                _mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString0(), sendType);
 
                 // The send account address is recorded only on the initial save, so later saves
                 // keep the account the mail was first saved with.
                 if (isInitialSave && mailItem != null && mailItem.SendUsingAccount != null && mailItem.SendUsingAccount.SmtpAddress != null)
                 {
-                    _mailItemUtils.SetCustomProperty(mailItem, g.CachedString1(), mailItem.SendUsingAccount.SmtpAddress);
+                    _mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString1(), mailItem.SendUsingAccount.SmtpAddress);
                 }
 
                 // The save comes after the properties are set so they are written together with
