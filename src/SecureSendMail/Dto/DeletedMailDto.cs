@@ -38,12 +38,12 @@ namespace SecureSendMail.Dto
 
         private void SetSender(MailItem mailItem)
         {
-            var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
-            var sendAccount = _mailItemUtils.GetCustomProperty(mailItem, "SendUsingAccountSmtpAddress");
+            var mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
+            var sendAccount = mailItemUtils.GetCustomProperty(mailItem, "SendUsingAccountSmtpAddress");
             // Prefers the send account stored as a custom property on the mail, and falls back to
             // the item's send account, found as the send route does when none is chosen yet. When
             // no account is found either, the sender stays null.
-            _mailItemUtils.SetSenderAccount(mailItem);
+            mailItemUtils.SetSenderAccount(mailItem);
             SenderEmailAddress = sendAccount != null ? sendAccount.ToString() : mailItem.SendUsingAccount?.SmtpAddress;
         }
     }

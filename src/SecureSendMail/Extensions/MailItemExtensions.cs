@@ -17,15 +17,15 @@ namespace SecureSendMail.Extensions
         {
             try
             {
-                var _mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
+                var mailItemUtils = global::SecureSendMail.ThisAddIn.MainContainer.Resolve<IMailItemUtils>();
 
-                _mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString0(), sendType);
+                mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString0(), sendType);
 
                 // The send account address is recorded only on the initial save, so later saves
                 // keep the account the mail was first saved with.
                 if (isInitialSave && mailItem != null && mailItem.SendUsingAccount != null && mailItem.SendUsingAccount.SmtpAddress != null)
                 {
-                    _mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString1(), mailItem.SendUsingAccount.SmtpAddress);
+                    mailItemUtils.SetCustomProperty(mailItem, StringTable.CachedString1(), mailItem.SendUsingAccount.SmtpAddress);
                 }
 
                 // The save comes after the properties are set so they are written together with
