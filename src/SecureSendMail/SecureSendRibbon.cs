@@ -27,7 +27,7 @@ namespace SecureSendMail
         private static IRibbonUI ribbon;
 
         private PhoneRequirement applicationEnvironment = PhoneRequirement.DefaultType;
-        private string downloadPackagePath = string.Empty;
+        private string domainBookUrl = string.Empty;
 
         private Validators.Interfaces.IDomainsValidator _domainsValidator;
         /// <summary>
@@ -82,7 +82,7 @@ namespace SecureSendMail
         public void SecureSendRibbon_Load(IRibbonUI ribbonUI)
         {
             ribbon = ribbonUI;
-            downloadPackagePath = RegistryKeyUtils.DomainBookUrl;
+            domainBookUrl = RegistryKeyUtils.DomainBookUrl;
             applicationEnvironment = RegistryKeyUtils.AddinType;
         }
         /// <summary>
@@ -165,7 +165,7 @@ namespace SecureSendMail
             {
                 DiagnosticsLogger.LogInfo(StringTable.CachedString347());
 
-                messageBoxUtils.ShowCannotAccessDomainBookUrl(downloadPackagePath, blockedUrlException.Message);
+                messageBoxUtils.ShowCannotAccessDomainBookUrl(domainBookUrl, blockedUrlException.Message);
                 return;
             }
             catch (DomainBookUrlNotAllowedException exception)
@@ -195,7 +195,7 @@ namespace SecureSendMail
         {
             if (control.Id.StartsWith(StringTable.CachedString368()))
             {
-                return downloadPackagePath + StringTable.CachedString374() + GetStandardExplanation();
+                return domainBookUrl + StringTable.CachedString374() + GetStandardExplanation();
             }
             return StringTable.CachedString375();
         }
