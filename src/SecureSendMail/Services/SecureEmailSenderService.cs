@@ -79,8 +79,8 @@ namespace SecureSendMail.Services
                 return;
 
             DiagnosticsLogger.LogInfo(StringTable.CachedString267());
-            var ccRecipients = currentMailItem.Recipients.Cast<Outlook.Recipient>().Where(x => x.Type == (int)Outlook.OlMailRecipientType.olCC && !_IRecipientsValidator.ValidateSingleRecipient(x));
-            string headerData = GetHeaderData(ccRecipients);
+            var ccInvalidRecipients = currentMailItem.Recipients.Cast<Outlook.Recipient>().Where(x => x.Type == (int)Outlook.OlMailRecipientType.olCC && !_IRecipientsValidator.ValidateSingleRecipient(x));
+            string headerData = GetHeaderData(ccInvalidRecipients);
             if (string.IsNullOrEmpty(headerData))
                 return;
             currentMailItem.PropertyAccessor.SetProperty(StringTable.CachedString268(), headerData);
@@ -254,34 +254,34 @@ namespace SecureSendMail.Services
         /// For example, a 7-character string becomes its middle 5, while strings of length 0, 1 or
         /// 2 are returned unchanged.
         /// </summary>
-        private string RemoveStringCharacters(string xTo)
+        private string RemoveStringCharacters(string text)
         {
-            if (!string.IsNullOrEmpty(xTo) && xTo.Length > 2)
+            if (!string.IsNullOrEmpty(text) && text.Length > 2)
             {
-                xTo = xTo.Substring(1, xTo.Length - 2);
+                text = text.Substring(1, text.Length - 2);
             }
-            return xTo;
+            return text;
         }
 
-        private string GetHeaderData(IEnumerable<Outlook.Recipient> bccInvalidRecipients)
+        private string GetHeaderData(IEnumerable<Outlook.Recipient> invalidRecipients)
         {
             var headerList = new List<string>();
             string recipientPhone;
             string headerToAdd;
-            foreach (var bccInvalidRecipient in bccInvalidRecipients)
+            foreach (var invalidRecipient in invalidRecipients)
             {
                 // GetRecipient is evaluated again for each use below, so each recipient causes
                 // repeated property reads.
-                recipientPhone = _IPhoneValidator.GetPhoneNumberFromPopup(GetRecipient(bccInvalidRecipient));
+                recipientPhone = _IPhoneValidator.GetPhoneNumberFromPopup(GetRecipient(invalidRecipient));
                 if (!string.IsNullOrEmpty(recipientPhone))
                 {
                     // Recipients with a phone number use the CachedString280 format, and those
                     // without one use CachedString281.
-                    headerToAdd = string.Format(StringTable.CachedString280(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(bccInvalidRecipient)), recipientPhone, GetRecipient(bccInvalidRecipient));
+                    headerToAdd = string.Format(StringTable.CachedString280(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(invalidRecipient)), recipientPhone, GetRecipient(invalidRecipient));
                 }
                 else
                 {
-                    headerToAdd = string.Format(StringTable.CachedString281(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(bccInvalidRecipient)), GetRecipient(bccInvalidRecipient));
+                    headerToAdd = string.Format(StringTable.CachedString281(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(invalidRecipient)), GetRecipient(invalidRecipient));
                 }
                 // Identical entries, such as the same address appearing twice, are written only
                 // once, and order of first appearance is kept.
