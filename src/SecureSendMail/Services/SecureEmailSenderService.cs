@@ -202,13 +202,13 @@ namespace SecureSendMail.Services
             {
                 if (recipient.AddressEntry.Type.ToLower() == StringTable.CachedString277())
                 {
-                    if ((int)recipient.Type == (int)Outlook.OlMailRecipientType.olTo)
+                    if (recipient.Type == (int)Outlook.OlMailRecipientType.olTo)
                         xTo=string.Format(StringTable.CachedString278(), xTo,recipient.AddressEntry.Name);
 
-                    if ((int)recipient.Type == (int)Outlook.OlMailRecipientType.olCC)
+                    if (recipient.Type == (int)Outlook.OlMailRecipientType.olCC)
                         xCC = string.Format(StringTable.CachedString278(), xCC, recipient.AddressEntry.Name);
 
-                    if ((int)recipient.Type == (int)Outlook.OlMailRecipientType.olBCC)
+                    if (recipient.Type == (int)Outlook.OlMailRecipientType.olBCC)
                         xBcc = string.Format(StringTable.CachedString278(), xBcc, recipient.AddressEntry.Name);
                 }
             }
