@@ -136,20 +136,17 @@ namespace SecureSendMail
             string language = registryKeyUtils.GetLanguageRegistryValue();
             if (language == StringTable.CachedString196())
             {
-                CultureInfo customCulture = new CultureInfo(StringTable.CachedString237());
                 // Only Resources.Culture is set. The thread culture is not changed, so number and
                 // date formatting stay as they were.
-                Resources.Culture = customCulture;
+                Resources.Culture = new CultureInfo(StringTable.CachedString237());
             }
             else if (language == StringTable.CachedString238())
             {
-                CultureInfo customCulture = new CultureInfo(StringTable.CachedString239());
-                Resources.Culture = customCulture;
+                Resources.Culture = new CultureInfo(StringTable.CachedString239());
             }
             else
             {
-                CultureInfo customCulture = new CultureInfo(StringTable.CachedString240());
-                Resources.Culture = customCulture;
+                Resources.Culture = new CultureInfo(StringTable.CachedString240());
             }
         }
 
@@ -228,11 +225,9 @@ namespace SecureSendMail
                         {
                             // Both sides are cast with "as", so a non-mail item such as an
                             // appointment gives null, leaves validated false and is skipped.
-                            Outlook.MailItem mailToCompare = window.CurrentItem as Outlook.MailItem;
-                            Outlook.MailItem mailToCompareWindow = view.GetInspector().CurrentItem as Outlook.MailItem;
+                            Outlook.MailItem mailToCompareMailItem = window.CurrentItem as Outlook.MailItem;
+                            Outlook.MailItem mailToCompareWindowMailItem = view.GetInspector().CurrentItem as Outlook.MailItem;
                             var validated = false;
-                            var mailToCompareMailItem = mailToCompare as Outlook.MailItem;
-                            var mailToCompareWindowMailItem = mailToCompareWindow as Outlook.MailItem;
                             if (mailToCompareMailItem != null && mailToCompareWindowMailItem != null)
                             {
 
