@@ -164,8 +164,8 @@ namespace SecureSendMail
             {
                 try
                 {
-                    dynamic d = thisWindow;
-                    d.Activate();
+                    dynamic lateBoundWindow = thisWindow;
+                    lateBoundWindow.Activate();
                 }
                 catch
                 {
