@@ -58,11 +58,11 @@ namespace SecureSendMail
         public static Outlook.Application App { get; private set; }
 
         /// <summary>
-        /// One handler per open mail window; taskPaneViewsMutex guards the list.
+        /// One handler per open mail window; mailHandlersMutex guards the list.
         /// </summary>
-        private static List<InspectorMailHandler> taskPaneViews;
-        private static Semaphore taskPaneViewsMutex;
-        private static InspectorMailHandler _taskPane;
+        private static List<InspectorMailHandler> mailHandlers;
+        private static Semaphore mailHandlersMutex;
+        private static InspectorMailHandler _mailHandler;
         private Outlook.Explorer _currentWindow;
         private Outlook.MailItem _currentMail;
 
@@ -192,15 +192,15 @@ namespace SecureSendMail
 
         /// <summary>
         /// Removes the handler whose instance id matches; an unknown id is a no-op. This does not
-        /// take taskPaneViewsMutex, so a caller that runs it alongside GetCurrentTaskPaneView must
+        /// take mailHandlersMutex, so a caller that runs it alongside GetCurrentMailHandler must
         /// hold the semaphore itself.
         /// </summary>
-        private static void DisposeTaskPane(Guid guid)
+        private static void RemoveMailHandler(Guid guid)
         {
-            var foundTaskPaneView = taskPaneViews.FirstOrDefault(taskPaneView => taskPaneView.GetInstanceId() == guid);
-            if (foundTaskPaneView != null)
+            var foundMailHandler = mailHandlers.FirstOrDefault(mailHandler => mailHandler.GetInstanceId() == guid);
+            if (foundMailHandler != null)
             {
-                taskPaneViews.Remove(foundTaskPaneView);
+                mailHandlers.Remove(foundMailHandler);
             }
         }
 
@@ -209,24 +209,24 @@ namespace SecureSendMail
         /// inspector. Returns null when the inspector or its item is null, when the item is not a
         /// MailItem, or when no handler matches.
         /// </summary>
-        private static InspectorMailHandler GetCurrentTaskPaneView(Outlook.Inspector window)
+        private static InspectorMailHandler GetCurrentMailHandler(Outlook.Inspector window)
         {
             try
             {
                 // The semaphore is taken before the try body touches the list, and the finally
                 // always releases it, including on the early return of a match.
-                taskPaneViewsMutex.WaitOne();
+                mailHandlersMutex.WaitOne();
 
                 if (window != null && window.CurrentItem != null)
                 {
-                    foreach (InspectorMailHandler view in taskPaneViews)
+                    foreach (InspectorMailHandler handler in mailHandlers)
                     {
-                        if (view.GetInspector() != null && view.GetInspector().CurrentItem != null)
+                        if (handler.GetInspector() != null && handler.GetInspector().CurrentItem != null)
                         {
                             // Both sides are cast with "as", so a non-mail item such as an
                             // appointment gives null, leaves validated false and is skipped.
                             Outlook.MailItem mailToCompareMailItem = window.CurrentItem as Outlook.MailItem;
-                            Outlook.MailItem mailToCompareWindowMailItem = view.GetInspector().CurrentItem as Outlook.MailItem;
+                            Outlook.MailItem mailToCompareWindowMailItem = handler.GetInspector().CurrentItem as Outlook.MailItem;
                             var validated = false;
                             if (mailToCompareMailItem != null && mailToCompareWindowMailItem != null)
                             {
@@ -254,9 +254,9 @@ namespace SecureSendMail
                             }
                             if (validated)
                             {
-                                // A matching view is returned with both item references already
+                                // A matching handler is returned with both item references already
                                 // released. The returned handler keeps its own inspector.
-                                return view;
+                                return handler;
                             }
                         }
                     }
@@ -265,7 +265,7 @@ namespace SecureSendMail
             }
             finally
             {
-                taskPaneViewsMutex.Release();
+                mailHandlersMutex.Release();
             }
         }
 
@@ -287,7 +287,7 @@ namespace SecureSendMail
         {
             App = this.Application;
             ActivatedWindows = new List<Object>();
-            taskPaneViews = new List<InspectorMailHandler>();
+            mailHandlers = new List<InspectorMailHandler>();
             DiagnosticsLogger.Initialize();
             IRegistryKeyUtils registryKeyUtils = MainContainer.Resolve<IRegistryKeyUtils>();
             registryKeyUtils.InitializeAddinValues();
@@ -316,11 +316,11 @@ namespace SecureSendMail
                 return;
             }
 
-            _taskPane = new InspectorMailHandler(this.Application, inspector, MainContainer.Resolve<ISecureEmailSenderService>(),
+            _mailHandler = new InspectorMailHandler(this.Application, inspector, MainContainer.Resolve<ISecureEmailSenderService>(),
                 MainContainer.Resolve<ISecurityByDefaultService>(), MainContainer.Resolve<IMailItemUtils>(), MainContainer.Resolve<IDraftUtils>());
-            _taskPane.AddClosedHandler(DisposeTaskPane);
-            taskPaneViews.Add(_taskPane);
-            InspectorMailHandler handler = _taskPane;
+            _mailHandler.AddClosedHandler(RemoveMailHandler);
+            mailHandlers.Add(_mailHandler);
+            InspectorMailHandler handler = _mailHandler;
             ((Outlook.ItemEvents_10_Event)_currentMail).Send += (ref bool cancel) => cancel = handler.ShouldCancelSend();
             ((Outlook.InspectorEvents_10_Event)inspector).Close += handler.OnClose;
         }
@@ -343,8 +343,8 @@ namespace SecureSendMail
         /// </summary>
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
         {
-            taskPaneViews = null;
-            _taskPane = null;
+            mailHandlers = null;
+            _mailHandler = null;
             _currentWindow = null;
             _currentMail = null;
         }
@@ -514,12 +514,12 @@ namespace SecureSendMail
 
         /// <summary>
         /// The semaphore is created in the static constructor with a count of 1, so it works as a
-        /// mutex. It exists before any static member is used, which means GetCurrentTaskPaneView
+        /// mutex. It exists before any static member is used, which means GetCurrentMailHandler
         /// can never wait on a null semaphore.
         /// </summary>
         static ThisAddIn()
         {
-            taskPaneViewsMutex = new Semaphore(1, 1);
+            mailHandlersMutex = new Semaphore(1, 1);
         }
     }
 }
