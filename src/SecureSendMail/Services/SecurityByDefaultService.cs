@@ -214,8 +214,8 @@ namespace SecureSendMail.Services
                     {
                         var messageText = SecureSendMail.Properties.Resources.SecurityByDefaultServiceText;
 
-                        var estimatedResultOn3PartyNtaCheck = _messageBoxUtils.AskForConfirmationLarge(messageText, MessageBoxKind.WARNING);
-                        if (estimatedResultOn3PartyNtaCheck == DialogResult.Yes)
+                        var confirmationResult = _messageBoxUtils.AskForConfirmationLarge(messageText, MessageBoxKind.WARNING);
+                        if (confirmationResult == DialogResult.Yes)
                         {
                             // Accepting turns off automatic override; the ribbon is refreshed only
                             // when not in reading pane mode.
