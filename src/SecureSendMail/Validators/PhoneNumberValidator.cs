@@ -207,9 +207,9 @@ namespace SecureSendMail.Validators
         /// <summary>
         /// The recipient's display name in the last validated mail; the address when unknown.
         /// </summary>
-        public string GetRecipientNameFromMail(string recipientName)
+        public string GetRecipientNameFromMail(string address)
         {
-            return _recipientNames.TryGetValue(recipientName, out var name) && !string.IsNullOrEmpty(name) ? name : recipientName;
+            return _recipientNames.TryGetValue(address, out var name) && !string.IsNullOrEmpty(name) ? name : address;
         }
 
         /// <summary>

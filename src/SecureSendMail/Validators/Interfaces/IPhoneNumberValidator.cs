@@ -47,7 +47,7 @@ namespace SecureSendMail.Validators.Interfaces
 
         string GetPhoneNumberForSingleRecipient();
 
-        string GetRecipientNameFromMail(string recipientName);
+        string GetRecipientNameFromMail(string address);
 
         /// <summary>
         /// Same signature as IRecipientsValidator.GetDomainMessageResponse; hasParentDialog
