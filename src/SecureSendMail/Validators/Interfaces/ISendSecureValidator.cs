@@ -5,8 +5,8 @@ namespace SecureSendMail.Validators.Interfaces
     public interface ISendSecureValidator
     {
         /// <summary>
-        /// The caller says whether a single domain is present. Nothing is returned.
+        /// The caller says whether the NTA compliancy check is used. Nothing is returned.
         /// </summary>
-        void ValidateSecureEmail(MailItem currentMailItem, bool singleDomainPresent);
+        void ValidateSecureEmail(MailItem currentMailItem, bool useNtaCompliancyCheck);
     }
 }
