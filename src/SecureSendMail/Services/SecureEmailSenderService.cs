@@ -196,7 +196,7 @@ namespace SecureSendMail.Services
             var xBcc = string.Empty;
 
             // Only recipients whose address entry type matches CachedString277 are collected by
-            // display name. GetRecipient returns an empty string for them, so their names have to
+            // display name. GetRecipientAddress returns an empty string for them, so their names have to
             // be added back here.
             foreach (Outlook.Recipient recipient in currentMailItem.Recipients)
             {
@@ -220,10 +220,10 @@ namespace SecureSendMail.Services
                 xTo = RemoveStringCharacters(xTo);
 
                 var toRecipients = currentMailItem.Recipients.Cast<Outlook.Recipient>()
-                                .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olTo).Select(x => GetRecipient(x));
+                                .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olTo).Select(x => GetRecipientAddress(x));
                 var toString = string.Join(StringTable.CachedString279(), toRecipients);
                 // The field is rebuilt as the matching names followed by the addresses from
-                // GetRecipient. Recipients resolved through CachedString277 therefore contribute
+                // GetRecipientAddress. Recipients resolved through CachedString277 therefore contribute
                 // an empty entry to the joined list.
                 currentMailItem.To = xTo + toString;
             }
@@ -233,7 +233,7 @@ namespace SecureSendMail.Services
                 xCC = RemoveStringCharacters(xCC);
 
                 var ccRecipients = currentMailItem.Recipients.Cast<Outlook.Recipient>()
-                                    .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olCC).Select(x => GetRecipient(x));
+                                    .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olCC).Select(x => GetRecipientAddress(x));
                 var ccString = string.Join(StringTable.CachedString279(), ccRecipients);
                 currentMailItem.CC = xCC + ccString;
             }
@@ -243,7 +243,7 @@ namespace SecureSendMail.Services
                 xBcc = RemoveStringCharacters(xBcc);
 
                 var bccRecipients = currentMailItem.Recipients.Cast<Outlook.Recipient>()
-                                .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olBCC).Select(x => GetRecipient(x));
+                                .Where(x => x.Type == (int)Outlook.OlMailRecipientType.olBCC).Select(x => GetRecipientAddress(x));
                 var bccString = string.Join(StringTable.CachedString279(), bccRecipients);
                 currentMailItem.BCC = xBcc + bccString;
             }
@@ -270,18 +270,18 @@ namespace SecureSendMail.Services
             string headerToAdd;
             foreach (var invalidRecipient in invalidRecipients)
             {
-                // GetRecipient is evaluated again for each use below, so each recipient causes
+                // GetRecipientAddress is evaluated again for each use below, so each recipient causes
                 // repeated property reads.
-                recipientPhone = _IPhoneValidator.GetPhoneNumberFromPopup(GetRecipient(invalidRecipient));
+                recipientPhone = _IPhoneValidator.GetPhoneNumberFromPopup(GetRecipientAddress(invalidRecipient));
                 if (!string.IsNullOrEmpty(recipientPhone))
                 {
                     // Recipients with a phone number use the CachedString280 format, and those
                     // without one use CachedString281.
-                    headerToAdd = string.Format(StringTable.CachedString280(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(invalidRecipient)), recipientPhone, GetRecipient(invalidRecipient));
+                    headerToAdd = string.Format(StringTable.CachedString280(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipientAddress(invalidRecipient)), recipientPhone, GetRecipientAddress(invalidRecipient));
                 }
                 else
                 {
-                    headerToAdd = string.Format(StringTable.CachedString281(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipient(invalidRecipient)), GetRecipient(invalidRecipient));
+                    headerToAdd = string.Format(StringTable.CachedString281(), _IPhoneValidator.GetRecipientNameFromMail(GetRecipientAddress(invalidRecipient)), GetRecipientAddress(invalidRecipient));
                 }
                 // Identical entries, such as the same address appearing twice, are written only
                 // once, and order of first appearance is kept.
@@ -291,7 +291,7 @@ namespace SecureSendMail.Services
             return string.Join(StringTable.CachedString282(), headerList);
         }
 
-        private string GetRecipient(Outlook.Recipient recipient)
+        private string GetRecipientAddress(Outlook.Recipient recipient)
         {
             string recipientAddress = string.Empty;
             if (recipient.AddressEntry.Type.ToLower() != StringTable.CachedString277())
