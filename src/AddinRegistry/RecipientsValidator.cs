@@ -153,10 +153,10 @@ namespace AddinRegistry
                         }
                         catch (COMException)
                         {
-                            string x500 = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
+                            string proxyAddress = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
                             // Keeps the text after the first colon of the proxy string, dropping
                             // its prefix.
-                            address = new MailAddress(x500.Substring(x500.IndexOf(':') + 1));
+                            address = new MailAddress(proxyAddress.Substring(proxyAddress.IndexOf(':') + 1));
                         }
                     }
                     else
@@ -189,7 +189,7 @@ namespace AddinRegistry
                                             invalidRecipientSet.Add(address.Address);
                                         }
                                     }
-                                    else if (!loginDomains.Any(f => f == domain || domain.EndsWith(string.Concat('.', f)) && !f.Equals(StringTable.CachedString418())))
+                                    else if (!loginDomains.Any(validDomain => validDomain == domain || domain.EndsWith(string.Concat('.', validDomain)) && !validDomain.Equals(StringTable.CachedString418())))
                                     {
                                         // known domain. Deny everything that does NOT end with the *know* domain
                                         if (!invalidRecipientSet.Contains(address.Address))
@@ -239,8 +239,8 @@ namespace AddinRegistry
                     }
                     catch (COMException)
                     {
-                        string x500 = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
-                        recipientAddress = new MailAddress(x500.Substring(x500.IndexOf(':') + 1)).Address;
+                        string proxyAddress = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
+                        recipientAddress = new MailAddress(proxyAddress.Substring(proxyAddress.IndexOf(':') + 1)).Address;
                     }
                 }
                 // Checked after the Exchange lookup, so a group entry returns false even if an
@@ -287,8 +287,8 @@ namespace AddinRegistry
                 }
                 catch (COMException)
                 {
-                    string x500 = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
-                    result = new MailAddress(x500.Substring(x500.IndexOf(':') + 1)).Address;
+                    string proxyAddress = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
+                    result = new MailAddress(proxyAddress.Substring(proxyAddress.IndexOf(':') + 1)).Address;
                 }
             }
 
@@ -325,10 +325,10 @@ namespace AddinRegistry
         /// </summary>
         public bool GetDomainMessageResponse(List<string> invalidRecipientSet, bool oneRecipient = false)
         {
-            var recipientText = RegistryKeyUtils.DomainBookUrl;
+            var domainBookUrl = RegistryKeyUtils.DomainBookUrl;
             var domainBookMessageType = RegistryKeyUtils.AddinType;
             _domainBookMessage.Initialize(domainBookMessageType, oneRecipient);
-            _domainBookMessage.SetMessageDetails(invalidRecipientSet, recipientText);
+            _domainBookMessage.SetMessageDetails(invalidRecipientSet, domainBookUrl);
             _domainBookMessage.ShowDialog();
             return _domainBookMessage.IsOkToSend();
         }
