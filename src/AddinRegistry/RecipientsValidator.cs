@@ -277,35 +277,35 @@ namespace AddinRegistry
             var secureDomains = DomainsValidator.ValidDomains;
 
             // determine address
-            var result = recipient.Address;
+            var recipientAddress = recipient.Address;
             if (recipient.AddressEntry.Type.ToLower() == StringTable.CachedString304())
             {
                 // Exchange
                 try
                 {
-                    result = new MailAddress(recipient.PropertyAccessor.GetProperty(StringTable.CachedString283())).Address;
+                    recipientAddress = new MailAddress(recipient.PropertyAccessor.GetProperty(StringTable.CachedString283())).Address;
                 }
                 catch (COMException)
                 {
                     string proxyAddress = recipient.AddressEntry.PropertyAccessor.GetProperty(StringTable.CachedString284())[0];
-                    result = new MailAddress(proxyAddress.Substring(proxyAddress.IndexOf(':') + 1)).Address;
+                    recipientAddress = new MailAddress(proxyAddress.Substring(proxyAddress.IndexOf(':') + 1)).Address;
                 }
             }
 
             // Falls back to the raw address when the Exchange lookup produced null.
-            if (result == null)
+            if (recipientAddress == null)
             {
-                result = recipient.Address;
+                recipientAddress = recipient.Address;
             }
 
             // get domain
-            if (string.IsNullOrEmpty(result))
+            if (string.IsNullOrEmpty(recipientAddress))
             {
                 return false;
             }
 
-            var pos = result.LastIndexOf(StringTable.CachedString293());
-            var domain = result.Substring(pos + 1);
+            var pos = recipientAddress.LastIndexOf(StringTable.CachedString293());
+            var domain = recipientAddress.Substring(pos + 1);
             if (string.IsNullOrEmpty(domain))
             {
                 return false;
