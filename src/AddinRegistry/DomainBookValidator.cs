@@ -52,10 +52,9 @@ namespace AddinRegistry
             }
 
             // Marker and other excluded lines are dropped; blank lines remain as empty entries.
-            var items = lines.Where(x => !x.Contains(StringTable.CachedString335()) && !x.Contains(StringTable.CachedString293()))
+            return lines.Where(x => !x.Contains(StringTable.CachedString335()) && !x.Contains(StringTable.CachedString293()))
                 .Select(x => x.ToLower().Trim())
                 .ToList();
-            return items;
         }
     }
 }

@@ -344,8 +344,7 @@ namespace AddinRegistry
                 return _mobileNumberValidator.IsOkToSend();
             }
 
-            var okToSend = GetDomainMessageResponse(invalidRecipientList);
-            return okToSend;
+            return GetDomainMessageResponse(invalidRecipientList);
         }
     }
 }

@@ -281,10 +281,9 @@ namespace AddinRegistry
 			}
 			zorgMailRegKeySettings.Close();
 			int? number = value as int?;
-			int one = Constants.One;
 			// Only an int exactly equal to 1 enables auto-update; missing, non-int or any other
 			// number disables it.
-			if (number != one || !number.HasValue)
+			if (number != Constants.One || !number.HasValue)
 			{
 				return false;
 			}
@@ -307,10 +306,9 @@ namespace AddinRegistry
 			}
 			zorgMailRegKeySettings.Close();
 			int? number = value as int?;
-			int one = Constants.One;
 			// Only an int exactly equal to 1 disables security by default; missing values are
 			// stored as 0 and read as false.
-			if (number != one || number == null)
+			if (number != Constants.One || number == null)
 			{
 				return false;
 			}
@@ -386,10 +384,9 @@ namespace AddinRegistry
 			}
 			zorgMailRegKeySettings.Close();
 			int? number = value as int?;
-			int one = Constants.One;
 			// Only an int equal to 1 turns logging on. A missing value is stored as 0 and returns
 			// early.
-			if (number != one || number == null)
+			if (number != Constants.One || number == null)
 			{
 				return false;
 			}
