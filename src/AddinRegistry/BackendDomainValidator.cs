@@ -31,14 +31,14 @@ namespace AddinRegistry
             return _domainList;
         }
 
-        public void ProcessDomainBook(List<string> domainList, string username)
+        public void ProcessDomainBook(List<string> domainList, string domainBookName)
         {
-            var result = GetDomains(domainList, username);
+            var result = GetDomains(domainList, domainBookName);
             // A failure in GetDomains leaves the previous list in place.
             _domainList = result.DomainBookStatus.Where(x => x.IsInDomainBook).Select(x => x.DomainName).ToList();
         }
 
-        public DomainBookVerifyResponse GetDomains(List<string> domainList, string username)
+        public DomainBookVerifyResponse GetDomains(List<string> domainList, string domainBookName)
         {
             DiagnosticsLogger.LogInfo(StringTable.CachedString330());
 
@@ -46,7 +46,7 @@ namespace AddinRegistry
             {
                 var request = new DomainBookVerifyRequest { DomainBookNames = domainList };
 
-                var result = _httpClientHelper.Post<DomainBookVerifyResponse>(request, string.Format(StringTable.CachedString331(), username));
+                var result = _httpClientHelper.Post<DomainBookVerifyResponse>(request, string.Format(StringTable.CachedString331(), domainBookName));
 
                 // A null reply or an empty status list counts as a failure.
                 if (result == null || result.DomainBookStatus == null || result.DomainBookStatus.Count == 0)
