@@ -82,20 +82,20 @@ namespace AddinRegistry
 
         private void ValidateAccountsDomainbook()
         {
-            var accountUrl = RegistryKeyUtils.DomainBookUrl;
-            if (accountUrl == null|| accountUrl == string.Empty)
+            var domainBookUrl = RegistryKeyUtils.DomainBookUrl;
+            if (domainBookUrl == null|| domainBookUrl == string.Empty)
             {
                 throw new AppException(Resources.ValidateDomainBookErrorMessage1);
             }
             try
             {
                 
-                Uri accountUrlUri = new Uri(accountUrl);                
+                Uri domainBookUri = new Uri(domainBookUrl);                
                 // Both rules must hold: the scheme must be https and the exact address string must
                 // be in the list, so a difference in case or a trailing slash is rejected.
-                if (accountUrlUri.Scheme != Uri.UriSchemeHttps ||!urlWhitelist.Contains(accountUrl))
+                if (domainBookUri.Scheme != Uri.UriSchemeHttps ||!urlWhitelist.Contains(domainBookUrl))
                 {
-                    throw new DomainBookUrlNotAllowedException(string.Format(Resources.ProblemWithDomainBookText, accountUrl));
+                    throw new DomainBookUrlNotAllowedException(string.Format(Resources.ProblemWithDomainBookText, domainBookUrl));
                 }
             }
             catch (UriFormatException)
