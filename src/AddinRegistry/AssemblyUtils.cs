@@ -11,15 +11,15 @@ namespace AddinRegistry
         /// The resource name is matched case-insensitively and the first match is returned. The
         /// method returns null when no resource name matches.
         /// </summary>
-        public string GetResourceText(string querystring)
+        public string GetResourceText(string resourceName)
         {
             var assembly = Assembly.GetExecutingAssembly();
-            var resourceName = assembly.GetManifestResourceNames();
-            for (int i = 0; i < resourceName.Length; i++)
+            var resourceNames = assembly.GetManifestResourceNames();
+            for (int i = 0; i < resourceNames.Length; i++)
             {
-                if (string.Compare(querystring, resourceName[i], StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(resourceName, resourceNames[i], StringComparison.OrdinalIgnoreCase) == 0)
                 {
-                    using (StreamReader resourceReader = new StreamReader(assembly.GetManifestResourceStream(resourceName[i])))
+                    using (StreamReader resourceReader = new StreamReader(assembly.GetManifestResourceStream(resourceNames[i])))
                     {
                         if (resourceReader != null)
                         {
