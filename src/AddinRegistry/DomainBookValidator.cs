@@ -19,10 +19,10 @@ namespace AddinRegistry
 
         public void ProcessDomainBook(List<string> domainList)
         {
-            var files = GetDomainBookFiles();
+            var domainBookEntries = GetDomainBookEntries();
             // The file lines are lower-cased and trimmed but the requested domains are not, so the
             // match is case-sensitive on the request side.
-            _domainList = domainList.Where(x => files.Contains(x)).ToList();
+            _domainList = domainList.Where(x => domainBookEntries.Contains(x)).ToList();
         }
 
         public List<string> GetValidDomains()
@@ -30,7 +30,7 @@ namespace AddinRegistry
             return _domainList;
         }
 
-        private List<string> GetDomainBookFiles()
+        private List<string> GetDomainBookEntries()
         {
             DiagnosticsLogger.LogInfo(StringTable.CachedString333());
 
